@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AxisBoolean
+{
+	public bool x = default(bool);
+	public bool y = default(bool);
+	public bool z = default(bool);
+}
+
+[Serializable]
+public class AdjustPositionForDevice : MonoBehaviour
+{
+	public AxisBoolean adjustAxis;
+	public Vector3 ipadPos = default(Vector3);
+	public Vector3 iphone4Pos = default(Vector3);
+	public Vector3 iphone5Pos = default(Vector3);
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Other components and the other axis of targetPos are left unchanged; adjustAxis must be
+	/// assigned.
+	/// </summary>
+	public virtual void AdjustPosition(Vector3 targetPos)
+	{
+		// Only the first enabled axis is applied; x wins over y, y over z, so enabling several
+		// still moves along one axis.
+		if (adjustAxis.x)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.x = targetPos.x;
+			transform.localPosition = localPosition;
+		}
+		else if (adjustAxis.y)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = targetPos.y;
+			transform.localPosition = localPosition;
+		}
+		else if (adjustAxis.z)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.z = targetPos.z;
+			transform.localPosition = localPosition;
+		}
+	}
+}

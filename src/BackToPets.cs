@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class BackToPets : MonoBehaviour {
+	[HideInInspector]
+	public AllMenus allMenus;
+	private bool waitForAction = false;
+	private float actionTime = 0.0f;
+	
+	public void OnClicked () {
+		
+		if(ButtonFeedback.latentAction) return;
+		allMenus = GameObject.Find("AllMenus").GetComponent<AllMenus>();
+		if(allMenus.state == MenuState.LEVELS)
+		{
+			GameplayInfo gameplayInfo = GameplayInfo.GetInstance();
+			gameplayInfo.audio.volume = GameplayInfo.effectsVolume;
+			gameplayInfo.audio.PlayOneShot(gameplayInfo.goBackSound);
+			
+			var feedback = this.gameObject.AddComponent<ButtonFeedback>();
+			feedback.SetLatentAction();
+			
+			feedback.expandSizeX = 1.05f;
+			feedback.expandSizeY = 1.05f;
+			
+			waitForAction = true;
+			actionTime = Time.realtimeSinceStartup + feedback.feedbackTime;
+		}
+	}
+	
+	public void Update () {
+		if(waitForAction && Time.realtimeSinceStartup > actionTime)
+		{
+			waitForAction = false;
+			actionTime = 0.0f;
+			
+			allMenus.SwitchToPets();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Placeholder component with no behaviour.
+/// </summary>
+[Serializable]
+public class FacebookInit : UnityEngine.MonoBehaviour {
+
+}

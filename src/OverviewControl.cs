@@ -1,0 +1,225 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Map overview mode: pulls the camera back, optionally freezes time, and turns drag input into a
+/// cameraDrag offset that other code reads.
+/// </summary>
+[Serializable]
+public class OverviewControl : MonoBehaviour
+{
+	/// <summary>
+	/// Set in Awake, so the last OverviewControl to wake wins if several exist.
+	/// </summary>
+	[NonSerialized]
+	public static OverviewControl instance;
+
+	public bool pauseGame;
+
+	public bool isMapMode;
+
+	private float recTimeScale;
+
+	private Vector3 recBgScale;
+
+	public bool isDragging;
+
+	public Vector2 cameraDrag;
+
+	public Vector2 startDragPos;
+
+	public int dragSpeed;
+
+	public OverviewControl()
+	{
+		pauseGame = true;
+		dragSpeed = 0xA;
+	}
+
+	public virtual void Awake()
+	{
+		instance = this;
+	}
+
+	/// <summary>
+	/// A freshly loaded level always starts outside map mode.
+	/// </summary>
+	public virtual void OnLevelWasLoaded()
+	{
+		isMapMode = false;
+	}
+
+	public virtual void EnterMapMode()
+	{
+		isMapMode = true;
+		// recTimeScale is only recorded here, so LeaveMapMode restores whatever was saved on the
+		// last paused entry.
+		if (pauseGame)
+		{
+			recTimeScale = Time.timeScale;
+			Time.timeScale = 0;
+		}
+
+		Vector3 cameraPosition;
+		// Children are moved to about 25 local units in front so they stay just ahead of the
+		// pulled-back camera, with the trails slightly behind the object.
+		int cameraZ = -25;
+		cameraPosition = transform.position;
+		float newZ;
+		newZ = cameraZ;
+		cameraPosition.z = newZ;
+		transform.position = cameraPosition;
+		Vector3 objectPosition;
+		float objectZ;
+		objectZ = 24.8f;
+		objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
+		objectPosition.z = objectZ;
+		transform.Find("Childrens").transform.Find("GameObject").localPosition = objectPosition;
+		Vector3 trail1Position;
+		float trail1Z;
+		trail1Z = 25.1f;
+		trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
+		trail1Position.z = trail1Z;
+		transform.Find("Childrens").transform.Find("Trail1").localPosition = trail1Position;
+		Vector3 trail2Position;
+		float trail2Z;
+		trail2Z = 25.1f;
+		trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+		trail2Position.z = trail2Z;
+		transform.Find("Childrens").transform.Find("Trail2").localPosition = trail2Position;
+		Transform background;
+		// The scale is saved before shrinking so LeaveMapMode can restore it exactly; dividing by
+		// 1.1 twice without leaving would lose the original.
+		background = transform.Find("Background").Find("Background");
+		recBgScale = background.localScale;
+		background.localScale /= 1.1f;
+	}
+
+	public virtual void LeaveMapMode()
+	{
+		isMapMode = false;
+		if (pauseGame)
+		{
+			// A zero or negative saved scale would keep the game frozen after leaving, so 1.5 is
+			// used instead.
+			if (recTimeScale <= 0)
+				Time.timeScale = 1.5f;
+			else
+				Time.timeScale = recTimeScale;
+		}
+
+		// The HD layout puts the camera at -11 and the other layouts at -8; the child offsets keep
+		// the same 0.2 and -0.1 gaps relative to the camera distance.
+		if (GameplayInfo.appVariation == AppVariation.HD)
+		{
+			Vector3 cameraPosition;
+			int cameraZ = -11;
+			cameraPosition = transform.position;
+			float newZ;
+			newZ = cameraZ;
+			cameraPosition.z = newZ;
+			transform.position = cameraPosition;
+			Vector3 objectPosition;
+			float objectZ;
+			objectZ = 10.8f;
+			objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
+			objectPosition.z = objectZ;
+			transform.Find("Childrens").transform.Find("GameObject").localPosition = objectPosition;
+			Vector3 trail1Position;
+			float trail1Z;
+			trail1Z = 11.1f;
+			trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
+			trail1Position.z = trail1Z;
+			transform.Find("Childrens").transform.Find("Trail1").localPosition = trail1Position;
+			Vector3 trail2Position;
+			float trail2Z;
+			trail2Z = 11.1f;
+			trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+			trail2Position.z = trail2Z;
+			transform.Find("Childrens").transform.Find("Trail2").localPosition = trail2Position;
+		}
+		else
+		{
+			Vector3 cameraPosition;
+			int cameraZ = -8;
+			cameraPosition = transform.position;
+			float newZ;
+			newZ = cameraZ;
+			cameraPosition.z = newZ;
+			transform.position = cameraPosition;
+			Vector3 objectPosition;
+			float objectZ;
+			objectZ = 7.8f;
+			objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
+			objectPosition.z = objectZ;
+			transform.Find("Childrens").transform.Find("GameObject").localPosition = objectPosition;
+			Vector3 trail1Position;
+			float trail1Z;
+			trail1Z = 8.1f;
+			trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
+			trail1Position.z = trail1Z;
+			transform.Find("Childrens").transform.Find("Trail1").localPosition = trail1Position;
+			Vector3 trail2Position;
+			float trail2Z;
+			trail2Z = 8.1f;
+			trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+			trail2Position.z = trail2Z;
+			transform.Find("Childrens").transform.Find("Trail2").localPosition = trail2Position;
+		}
+
+		Transform background;
+		background = transform.Find("Background").Find("Background");
+		background.localScale = recBgScale;
+	}
+
+	public virtual void Update()
+	{
+		if (isMapMode)
+			DragScreen();
+	}
+
+	public virtual void DragScreen()
+	{
+		// Presses in the top 20% of the screen, and in the top-right and top-left corners above
+		// 75% height, are ignored so they do not start a drag.
+		if (Input.GetButtonDown("Click")
+			&& (Input.mousePosition.x <= Screen.width - Screen.height * 0.1f
+				|| !(Input.mousePosition.y > (Screen.height * 0.75f)))
+			&& (Input.mousePosition.x >= Screen.width * 0.2f
+				|| !(Input.mousePosition.y > (Screen.height * 0.75f)))
+			&& !(Input.mousePosition.y > (Screen.height * 0.8f))
+			)
+		{
+			StartDrag();
+		}
+		else if (Input.GetButton("Click") && isDragging)
+		{
+			// The offset is the fraction of the screen dragged, scaled and inverted, so a swipe
+			// across half the width with dragSpeed 10 gives -5.
+			cameraDrag.x = (Input.mousePosition.x - startDragPos.x) / Screen.width * dragSpeed * -1;
+			cameraDrag.y = (Input.mousePosition.y - startDragPos.y) / Screen.height * dragSpeed * -1;
+		}
+		else if (isDragging)
+		{
+			EndDrag();
+		}
+	}
+
+	public virtual void StartDrag()
+	{
+		Debug.Log("Start Drag");
+		isDragging = true;
+		startDragPos.x = Input.mousePosition.x;
+		startDragPos.y = Input.mousePosition.y;
+	}
+
+	public virtual void EndDrag()
+	{
+		Debug.Log("EndDrag");
+		isDragging = false;
+		cameraDrag.x = 0;
+		cameraDrag.y = 0;
+		startDragPos.x = 0;
+		startDragPos.y = 0;
+	}
+}

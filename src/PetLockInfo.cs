@@ -1,0 +1,12 @@
+using System;
+
+[Serializable]
+public class PetLockInfo
+{
+	public DifficultyChoice difficultyChoice = default(DifficultyChoice);
+
+	/// <summary>
+	/// One lock rule per world, applied under difficultyChoice.
+	/// </summary>
+	public LevelLockInfo[] worlds;
+}
