@@ -1,0 +1,1 @@
+public enum ArrowDirection { UP, DOWN }

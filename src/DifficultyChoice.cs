@@ -1,0 +1,1 @@
+public enum DifficultyChoice { KIDS, EASY, NORMAL, HARD, VERYHARD, INSANE }

@@ -1,0 +1,1 @@
+public enum GameCenterTarget { RANKING, ACHIEVEMENTS }

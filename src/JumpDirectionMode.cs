@@ -1,0 +1,1 @@
+public enum JumpDirectionMode { NORMAL, SPLIT_HORIZONTAL, SPLIT_VERTICAL, SPLIT_ALL }

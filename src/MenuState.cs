@@ -1,0 +1,1 @@
+public enum MenuState { MAIN, MODES, PETS, LEVELS, OPTIONS }

@@ -1,0 +1,1 @@
+public enum TeleportRule { TIME, SWITCH }

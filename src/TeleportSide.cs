@@ -1,0 +1,1 @@
+public enum TeleportSide { RIGHT, LEFT, UP, DOWN }

@@ -1,0 +1,1 @@
+public enum TeleportingDirection { FORWARD, BACKWARD }

@@ -1,0 +1,1 @@
+public enum TeleportingPath { LOOP, ZIGZAG }
