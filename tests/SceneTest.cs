@@ -19,3 +19,47 @@ public abstract class SceneTest
 		return go.AddComponent<T>();
 	}
 }
+
+/// <summary>
+/// Each test plays the example's level; the player's box stands on the floor.
+/// </summary>
+public abstract class LevelTest : SceneTest
+{
+	protected readonly Level level;
+
+	protected LevelTest() => level = Level.Build();
+
+	protected PlayerInfo Player => level.player;
+
+	protected void Stand() => Engine.Touch(Player.gameObject, level.floor, Player.transform.position - new Vector3(0, 0.5f, 0));
+
+	protected static void Press(float x, float y)
+	{
+		Input.mousePosition = new Vector3(x, y, 0);
+		Input.SetButton("Click", true);
+		Engine.Step(2);
+	}
+
+	protected static void Release()
+	{
+		Input.SetButton("Click", false);
+		Engine.Step(1);
+	}
+
+	// A drag from the centre of the screen, which the aim treats as the box, to (x, y), released.
+	protected static void Jump(float x, float y)
+	{
+		Press(240, 160);
+		Press(x, y);
+		Release();
+	}
+
+	protected static string Log(Action action)
+	{
+		var log = new System.IO.StringWriter();
+		var error = Console.Error;
+		Console.SetError(log);
+		try { action(); } finally { Console.SetError(error); }
+		return log.ToString();
+	}
+}
