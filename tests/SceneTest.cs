@@ -54,6 +54,24 @@ public abstract class LevelTest : SceneTest
 		Release();
 	}
 
+	// Jumps from the floor, then twice in the air; answers the jumps counted.
+	protected int JumpFromTheFloorThenTwiceInTheAir()
+	{
+		Stand();
+		Jump(140, 60);
+		Engine.Untouch(Player.gameObject, level.floor);
+		Engine.Step(6);
+		Jump(140, 60);
+		Jump(140, 60);
+		return level.levelCompletion.scoreInfo.jumpCount;
+	}
+
+	protected static void Click(Component button)
+	{
+		button.gameObject.SendMessage("OnClicked");
+		Engine.Step(1);
+	}
+
 	protected static string Log(Action action)
 	{
 		var log = new System.IO.StringWriter();
