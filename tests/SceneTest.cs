@@ -10,7 +10,13 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest
 {
-	protected SceneTest() => Engine.Reset();
+	protected SceneTest()
+	{
+		Engine.Reset();
+		GameplayInfo.appVariation = AppVariation.SD;
+		GameplayInfo.effectsVolume = GameplayInfo.musicVolume = 1;
+		AllMenus.everythingOpen = false;
+	}
 
 	protected static T Add<T>(string name, Transform parent = null) where T : Component
 	{

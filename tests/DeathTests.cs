@@ -1,0 +1,73 @@
+using UnityEngine;
+using Xunit;
+
+public class DeathTests : LevelTest
+{
+	[Fact]
+	public void EachNewObjectTouchedKeeps94PercentOfTheScore()
+	{
+		Stand();
+		Engine.Step(2);
+		Engine.Touch(Player.gameObject, level.wall, Player.transform.position + new Vector3(0.5f, 0, 0));
+		Engine.Step(2);
+
+		Assert.Equal((int)(940 * 0.94f), level.levelCompletion.scoreInfo.finalScore);
+		Assert.Equal(2, level.levelCompletion.scoreInfo.touchCount);
+	}
+
+	[Fact]
+	public void LeavingThePlayAreaIsAFlyDeathWithItsClipAndCounters()
+	{
+		string log = Log(() => level.playArea.SendMessage("OnTriggerExit", Player.collider, SendMessageOptions.RequireReceiver));
+
+		Assert.True(Player.isDead);
+		Assert.True(Player.deadByFly);
+		Assert.Contains("PlayOneShot morteFall", log);
+		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.totalDeaths", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.flyDeath", 0));
+	}
+
+	[Fact]
+	public void StayingInOneUnitCellForASecondIsALockDeath()
+	{
+		Stand();
+		Engine.Step(45);
+		Assert.False(Player.isDead);
+
+		Engine.Step(10);
+		Assert.True(Player.isDead);
+	}
+
+	[Fact]
+	public void WithoutRestartThePetComesBackToItsStartAfterTheWait()
+	{
+		Player.deathRestart = false;
+		Player.transform.position = new Vector3(3, 4, 0);
+		string log = Log(() => Player.StartCoroutine(Player.Death(Vector3.zero, false, true, false, false, false)));
+		Assert.Contains("PlayOneShot morteEletric1", log);
+		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.eletricDeaths", 0));
+		Engine.Step(70);
+		Assert.True(Player.isDead);
+
+		Engine.Step(10);
+		Assert.False(Player.isDead);
+		Assert.True(Vector3.Distance(Player.originalPos, Player.transform.position) < 0.1f);
+		Assert.Equal(960, level.levelCompletion.scoreInfo.finalScore);
+		Assert.Equal(1, level.levelCompletion.scoreInfo.deathCount);
+	}
+
+	[Fact]
+	public void WithRestartTheLevelReloadsAfterTheWait()
+	{
+		level.gameplayInfo.modeReplay = true;
+		Player.transform.position = new Vector3(3, 4, 0);
+		Player.StartCoroutine(Player.Death(Vector3.zero, true, false, false, false, false));
+		Engine.Step(130);
+
+		Assert.False(Player.isDead);
+		Assert.False(level.gameplayInfo.modeReplay);
+		Assert.Equal("1001", Application.loadedLevelName);
+		Assert.True(Time.timeSinceLevelLoad < 0.1f);
+		Assert.Equal(0, level.levelCompletion.scoreInfo.deathCount);
+	}
+}
