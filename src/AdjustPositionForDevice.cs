@@ -19,6 +19,9 @@ public class AdjustPositionForDevice : MonoBehaviour
 
 	public virtual void Start()
 	{
+		// 4:3 screens take ipadPos, 3:2 screens iphone4Pos and 16:9 screens iphone5Pos.
+		float aspect = (float)Screen.width / Screen.height;
+		AdjustPosition(aspect < 1.4f ? ipadPos : aspect < 1.6f ? iphone4Pos : iphone5Pos);
 	}
 
 	/// <summary>

@@ -12,11 +12,14 @@ public class AdjustSizeForDevice : MonoBehaviour
 
 	public virtual void Start()
 	{
+		// A 4:3 screen takes scaleBig; the wider 3:2 and 16:9 screens take scaleSmall.
+		targetScale = (float)Screen.width / Screen.height < 1.4f ? scaleBig : scaleSmall;
+		AdjustSize();
 	}
 
 	/// <summary>
-	/// targetScale is never set here, so it stays zero and collapses width and height to zero;
-	/// depth is untouched.
+	/// Scales width and height by targetScale, which Start picks for the screen's shape; depth is
+	/// untouched.
 	/// </summary>
 	public virtual void AdjustSize()
 	{

@@ -24,6 +24,21 @@ public abstract class SceneTest
 		if (parent != null) go.transform.parent = parent;
 		return go.AddComponent<T>();
 	}
+
+	protected static void Click(Component button)
+	{
+		button.gameObject.SendMessage("OnClicked");
+		Engine.Step(1);
+	}
+
+	protected static string Log(Action action)
+	{
+		var log = new System.IO.StringWriter();
+		var error = Console.Error;
+		Console.SetError(log);
+		try { action(); } finally { Console.SetError(error); }
+		return log.ToString();
+	}
 }
 
 /// <summary>
@@ -70,20 +85,5 @@ public abstract class LevelTest : SceneTest
 		Jump(140, 60);
 		Jump(140, 60);
 		return level.levelCompletion.scoreInfo.jumpCount;
-	}
-
-	protected static void Click(Component button)
-	{
-		button.gameObject.SendMessage("OnClicked");
-		Engine.Step(1);
-	}
-
-	protected static string Log(Action action)
-	{
-		var log = new System.IO.StringWriter();
-		var error = Console.Error;
-		Console.SetError(log);
-		try { action(); } finally { Console.SetError(error); }
-		return log.ToString();
 	}
 }

@@ -47,9 +47,9 @@ namespace UnityEngine
 		internal void Detach(Component component)
 		{
 			components.Remove(component);
-			component.destroyed = true;
 			component.Send("OnDisable", null, false);
 			component.Send("OnDestroy", null, false);
+			component.destroyed = true;
 		}
 
 		internal void DestroyTree()
