@@ -27,6 +27,7 @@ public class AppStoreControl : MonoBehaviour {
 	
 	public void Start () {
 		thisInstance = this.gameObject.GetComponent<AppStoreControl>();
+		UpdateInAppRequests();
 	}
 	
 	public IEnumerator RestorePurchases () {
@@ -57,10 +58,9 @@ public class AppStoreControl : MonoBehaviour {
 		if(activeProductName.ToLower() == "nemyremoveads") GoogleIAB.purchaseProduct(activeProductName.ToLower());
 		else if(activeProductName.ToLower() == "nemyunlockallstages") GoogleIAB.purchaseProduct(activeProductName.ToLower());
 		//CONSUMABLES
-		else if(activeProductName.ToLower() == "ringotransformationpackgoldy") GoogleIAB.consumeProduct(activeProductName.ToLower() + "_");
-		else if(activeProductName.ToLower() == "ringotransformationpacknemy") GoogleIAB.consumeProduct(activeProductName.ToLower() + "_");
-		else if(activeProductName.ToLower() == "ringotransformationpackstarkey") GoogleIAB.consumeProduct(activeProductName.ToLower() + "_");
-		else if(activeProductName.ToLower() == "ringotransformationpackrandom") GoogleIAB.consumeProduct(activeProductName.ToLower() + "_");
+		else if(activeProductName.ToLower() == "nemypowerpackgoldy") GoogleIAB.consumeProduct(activeProductName.ToLower());
+		else if(activeProductName.ToLower() == "nemypowerpackstarkey") GoogleIAB.consumeProduct(activeProductName.ToLower());
+		else if(activeProductName.ToLower() == "nemypowerpackoscar") GoogleIAB.consumeProduct(activeProductName.ToLower());
 		
 		Debug.Log("Waiting for Receipt Validation..." + activeProductName.ToLower());
 	}
