@@ -65,22 +65,16 @@ public class StoreTests : LevelTest
 	}
 
 	[Fact]
-	public void PaidRemoveAdsRemovesTheBanner()
+	public void PaidRemoveAdsRemovesTheBannerAndPaidUnlockAllOpensEverything()
 	{
 		GoogleIAB.SetPaidForTest("nemyremoveads");
+		GoogleIAB.SetPaidForTest("nemyunlockallstages");
 		Tap(StoreButton(AppStoreMode.REMOVEADS));
+		Tap(StoreButton(AppStoreMode.UNLOCKALL));
 
 		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.adsRemoved", 0));
 		Assert.True(AdBinding.bannerDestroyed);
 		Assert.True(level.levelCompletion.showAdsRemovedPurchasedMessage);
-	}
-
-	[Fact]
-	public void PaidUnlockAllOpensEverything()
-	{
-		GoogleIAB.SetPaidForTest("nemyunlockallstages");
-		Tap(StoreButton(AppStoreMode.UNLOCKALL));
-
 		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.unlockAll", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.everythingOpen", 0));
 		Assert.True(AllMenus.everythingOpen);
