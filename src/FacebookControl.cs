@@ -35,6 +35,7 @@ public virtual void Start()
 
 public virtual void OnEnable()
 {
+	FacebookManager.loginFailedEvent += LoginFailedEvent;
 }
 
 public virtual void OnDisable()
