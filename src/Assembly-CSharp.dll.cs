@@ -140,7 +140,7 @@ public class MimicInfo : UnityEngine.MonoBehaviour {
         if (boxType == BoxType.ADHESIVE) UpdateAdhesiveBox();
     }
     public virtual void UpdateBoxInfo() {
-        if (boxType == BoxType.PAPER) boxIndex = 0; else if (boxType == BoxType.METAL) boxIndex = 1; else if (boxType == BoxType.RUBBER) boxIndex = 2; else if (boxType == BoxType.ICE) boxIndex = 3; else if (boxType == BoxType.ADHESIVE) boxIndex = 4; else if (boxType == BoxType.ZERO_GRAVITY) boxIndex = 5; else if (boxType == BoxType.RUBBER) boxIndex = 6; else if (boxType == BoxType.BUBBLE) boxIndex = 7; else if (boxType == BoxType.SPIDER) boxIndex = 8; else if (boxType == BoxType.FLOAT) boxIndex = 9; else if (boxType == BoxType.TENTH) boxIndex = 10; else if (boxType == BoxType.ELEVENTH) boxIndex = 11; else if (boxType == BoxType.TWELFTH) boxIndex = 12;
+        if (boxType == BoxType.PAPER) boxIndex = 0; else if (boxType == BoxType.METAL) boxIndex = 1; else if (boxType == BoxType.RUBBER) boxIndex = 2; else if (boxType == BoxType.ICE) boxIndex = 3; else if (boxType == BoxType.ADHESIVE) boxIndex = 4; else if (boxType == BoxType.ZERO_GRAVITY) boxIndex = 5; else if (boxType == BoxType.BUBBLE) boxIndex = 6; else if (boxType == BoxType.SPIDER) boxIndex = 7; else if (boxType == BoxType.FLOAT) boxIndex = 8; else if (boxType == BoxType.TENTH) boxIndex = 9; else if (boxType == BoxType.ELEVENTH) boxIndex = 10; else if (boxType == BoxType.TWELFTH) boxIndex = 11;
         // Each material's base jump force is scaled by jumpForceMultiplier. With the default 1.5,
         // a base of 2 gives 3.
         jumpForce = boxInfo[boxIndex].jumpForce * jumpForceMultiplier;

@@ -19,6 +19,15 @@ public class PetTests : LevelTest
 	}
 
 	[Fact]
+	public void MimicTakesTheEntryOfItsTypeInThePlayersOrder()
+	{
+		level.mimic.boxType = BoxType.BUBBLE;
+		level.mimic.UpdateBoxInfo();
+
+		Assert.Same(Player.boxInfo[(int)BoxType.BUBBLE].physicMaterial.name, level.mimic.collider.material.name);
+	}
+
+	[Fact]
 	public void BubbleWithAdhesiveTakesTheAdhesiveEntrysPhysics()
 	{
 		Player.boxType = BoxType.BUBBLE;
