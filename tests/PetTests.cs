@@ -24,7 +24,7 @@ public class PetTests : LevelTest
 		level.mimic.boxType = BoxType.BUBBLE;
 		level.mimic.UpdateBoxInfo();
 
-		Assert.Same(Player.boxInfo[(int)BoxType.BUBBLE].physicMaterial.name, level.mimic.collider.material.name);
+		Assert.Equal(Player.boxInfo[(int)BoxType.BUBBLE].physicMaterial.name, level.mimic.collider.material.name);
 	}
 
 	[Fact]
