@@ -68,7 +68,7 @@ public virtual void Awake()
 /// </summary>
 public virtual void OnLevelWasLoaded()
 {
-	isGameplayLevel = int.TryParse(Application.loadedLevelName, out int levelNumber);
+	isGameplayLevel = int.TryParse(Application.loadedLevelName, out _);
 }
 
 }

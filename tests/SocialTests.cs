@@ -82,7 +82,7 @@ public class SocialTests : SceneTest
 	{
 		TwitterButton button = Add<TwitterButton>("TwitterButton");
 		button.levelCompletion = completion;
-		button.gameObject.SendMessage("loginDidSucceedEvent", "pet");
+		button.gameObject.SendMessage("loginDidSucceedEvent", "pet", SendMessageOptions.RequireReceiver);
 
 		Assert.Equal("pet", completion.tLogin);
 	}

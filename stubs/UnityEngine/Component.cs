@@ -39,11 +39,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 
-		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
-
 		public void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
-
-		public void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
 
 		internal void Wake()
 		{

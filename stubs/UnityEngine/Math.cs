@@ -36,8 +36,6 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public Vector3(float x, float y) : this(x, y, 0) { }
-
 		public static Vector3 zero => new Vector3(0, 0, 0);
 
 		public static Vector3 one => new Vector3(1, 1, 1);
