@@ -21,8 +21,6 @@ namespace UnityEngine
 
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-		public string tag => gameObject.tag;
-
 		public Rigidbody rigidbody => gameObject.rigidbody;
 
 		public Collider collider => gameObject.collider;
@@ -32,10 +30,6 @@ namespace UnityEngine
 		public AudioSource audio => gameObject.audio;
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
-		public Component GetComponentInChildren(Type type) => gameObject.GetComponentInChildren(type);
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 
