@@ -3,9 +3,6 @@ using Xunit;
 
 public class PowerTests : LevelTest
 {
-	static float[] Counter(UseSpecialPowerButton button) =>
-		System.Array.ConvertAll(button.chargeNumbers.digits, d => d.GetComponent<Sprite>().lowerLeftPixel.y / 32);
-
 	[Fact]
 	public void PowerButtonSpendsAChargeTurnsThePowerOnAndHighlights()
 	{
@@ -13,7 +10,7 @@ public class PowerTests : LevelTest
 
 		Assert.True(Player.hasPowerExtraJump);
 		Assert.Equal(29, PlayerPrefs.GetInt("TransformIntoPAPER", 0));
-		Assert.Equal(new float[] { 2, 9 }, Counter(level.powerExtraJump));
+		Assert.Equal(new float[] { 2, 9 }, Counter(level.powerExtraJump.chargeNumbers));
 		Assert.Equal(-0.05f, level.powerExtraJump.highlightBar.localPosition.z);
 		Click(level.powerExtraJump);
 		Assert.Equal(29, PlayerPrefs.GetInt("TransformIntoPAPER", 0));

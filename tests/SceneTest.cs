@@ -54,6 +54,10 @@ public abstract class LevelTest : SceneTest
 
 	protected void Stand() => Engine.Touch(Player.gameObject, level.floor, Player.transform.position - new Vector3(0, 0.5f, 0));
 
+	// The cells that a counter of the level shows, its sprites stepping 32 pixels a cell.
+	protected static float[] Counter(DigitGroup counter) =>
+		System.Array.ConvertAll(counter.digits, d => d.GetComponent<Sprite>().lowerLeftPixel.y / 32);
+
 	protected static void Press(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, y, 0);

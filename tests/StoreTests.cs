@@ -24,9 +24,6 @@ public class StoreTests : LevelTest
 		Engine.Step(10);
 	});
 
-	static float[] Counter(DigitGroup counter) =>
-		System.Array.ConvertAll(counter.digits, d => d.GetComponent<Sprite>().lowerLeftPixel.y / 32);
-
 	[Theory]
 	[InlineData(AppStoreMode.REMOVEADS)]
 	[InlineData(AppStoreMode.UNLOCKALL)]

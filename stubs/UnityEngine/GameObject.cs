@@ -96,9 +96,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
-			bool answered = false;
-			foreach (var component in components.ToList()) answered |= component.Send(methodName, value, true);
-			if (!answered && options == SendMessageOptions.RequireReceiver)
+			if (!Answer(methodName, value) && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
@@ -114,10 +112,17 @@ namespace UnityEngine
 				Debug.LogError("BroadcastMessage " + methodName + " has no receiver under " + name);
 		}
 
-		bool Broadcast(string methodName, object value)
+		// Sends the message to every script of this object; answers whether any has the method.
+		bool Answer(string methodName, object value)
 		{
 			bool answered = false;
 			foreach (var component in components.ToList()) answered |= component.Send(methodName, value, true);
+			return answered;
+		}
+
+		bool Broadcast(string methodName, object value)
+		{
+			bool answered = Answer(methodName, value);
 			foreach (var child in transform.children.ToList()) answered |= child.gameObject.Broadcast(methodName, value);
 			return answered;
 		}
