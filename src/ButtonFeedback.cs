@@ -30,7 +30,9 @@ public virtual void Awake()
 
 public virtual void Start()
 {
-	originalScale = transform.localScale;
+	// A feedback added while another still runs takes that one's scale, not the grown one.
+	ButtonFeedback first = GetComponent<ButtonFeedback>();
+	originalScale = first == this ? transform.localScale : first.originalScale;
 	transform.localScale = new Vector3(originalScale.x * expandSizeX, originalScale.y * expandSizeY, originalScale.z);
 }
 

@@ -45,6 +45,7 @@ public class PetSwitchField : MonoBehaviour
                 if ((UnityEngine.Object)mi != (UnityEngine.Object)null)
                 {
                     mi.boxType = boxType;
+                    mi.UpdateBoxInfo();
                 }
             }
         }

@@ -121,7 +121,7 @@ float lastTransformationTime;
 		}
 		else if (power == BoxType.ZERO_GRAVITY)
 		{
-			if (playerInfo.boxType == BoxType.ZERO_GRAVITY)
+			if (playerInfo.hasPowerFly || playerInfo.boxType == BoxType.ZERO_GRAVITY)
 				return;
 				
 			playerInfo.hasPowerFly = true;

@@ -93,14 +93,14 @@ public class PetTests : LevelTest
 	{
 		PetSwitchField field = Add<PetSwitchField>("SwitchField");
 		field.gameObject.AddComponent<Collider>().isTrigger = true;
-		field.boxType = BoxType.ICE;
+		field.boxType = BoxType.METAL;
 		field.defaultBoxType = BoxType.PAPER;
 
 		field.SendMessage("OnTriggerEnter", Player.collider, SendMessageOptions.RequireReceiver);
 		field.SendMessage("OnTriggerEnter", level.mimic.collider, SendMessageOptions.RequireReceiver);
 		field.SendMessage("OnTriggerEnter", level.playArea.collider, SendMessageOptions.RequireReceiver);
-		Assert.Equal(BoxType.ICE, Player.boxType);
-		Assert.Equal(BoxType.ICE, level.mimic.boxType);
+		Assert.Equal(BoxType.METAL, Player.boxType);
+		Assert.Equal(Player.boxInfo[(int)BoxType.METAL].mass, level.mimic.rigidbody.mass);
 		field.SendMessage("OnTriggerExit", Player.collider, SendMessageOptions.RequireReceiver);
 		Assert.Equal(BoxType.PAPER, Player.boxType);
 	}

@@ -46,6 +46,17 @@ public class PowerTests : LevelTest
 	}
 
 	[Fact]
+	public void TwoQuickFlyTapsSpendOneChargeAndTheButtonReturnsToItsScale()
+	{
+		Click(level.powerFly);
+		Click(level.powerFly);
+		Assert.Equal(29, PlayerPrefs.GetInt("TransformIntoZERO_GRAVITY", 0));
+
+		Engine.Step(20);
+		Assert.Equal(Vector3.one, level.powerFly.transform.localScale);
+	}
+
+	[Fact]
 	public void ExtraJumpWorksOnceInTheAir()
 	{
 		Click(level.powerExtraJump);

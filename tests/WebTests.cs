@@ -7,9 +7,9 @@ public class WebTests : LevelTest
 	GameObject ceiling;
 
 	// A spider pet in the air, aimed up and to the right at a ceiling within its web range.
-	void ThrowWeb()
+	void ThrowWeb(string ceilingName = "Ceiling")
 	{
-		ceiling = new GameObject("Ceiling");
+		ceiling = new GameObject(ceilingName);
 		ceiling.transform.position = new Vector3(0, 3, 0);
 		ceiling.transform.localScale = new Vector3(20, 1, 1);
 		ceiling.AddComponent<Collider>();
@@ -39,12 +39,11 @@ public class WebTests : LevelTest
 	[Fact]
 	public void WebIsRefusedByAWebBlockerAndOutOfRange()
 	{
-		Player.webRange = 2;
-		ThrowWeb();
+		ThrowWeb("webBlocker");
 		Assert.False(Player.isSpiderWeb);
 
-		Player.webRange = 4;
-		ceiling.name = "webBlocker";
+		Player.webRange = 2;
+		ceiling.name = "Ceiling";
 		Jump(140, 60);
 		Assert.False(Player.isSpiderWeb);
 	}

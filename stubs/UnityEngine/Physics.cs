@@ -124,7 +124,8 @@ namespace UnityEngine
 			Raycast(origin, direction, out hitInfo, distance, ~(1 << 2));
 
 		// Tests the ray against each collider's box, skipping layers outside the mask, and answers
-		// the nearest hit within the distance.
+		// the nearest hit within the distance. As in the engine, a box that holds the origin (a hit
+		// at distance 0) is not hit.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
 		{
 			hitInfo = new RaycastHit();
@@ -133,7 +134,7 @@ namespace UnityEngine
 			float nearest = distance;
 			bool hit = false;
 			foreach (var collider in Engine.scene.SelectMany(go => go.components).OfType<Collider>().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0).ToList())
-				if (collider.Intersect(origin, unit, out float at) && at <= nearest)
+				if (collider.Intersect(origin, unit, out float at) && at > 0 && at <= nearest)
 				{
 					nearest = at;
 					hit = true;
