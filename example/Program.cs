@@ -50,6 +50,10 @@ public static class Program
 					target.SendMessage("OnClicked", SendMessageOptions.DontRequireReceiver);
 					Console.WriteLine("clicked " + target.name);
 					break;
+				case "map":
+					level.overview.gameObject.SendMessage(level.overview.isMapMode ? "LeaveMapMode" : "EnterMapMode");
+					Console.WriteLine(level.overview.isMapMode ? "map mode on" : "map mode off");
+					break;
 				case "state":
 					Console.WriteLine(State(level));
 					break;
@@ -64,9 +68,10 @@ public static class Program
 	{
 		PlayerInfo player = level.player;
 		ScoreInfo score = level.levelCompletion.scoreInfo;
-		Vector3 p = player.transform.position, v = player.rigidbody.velocity;
+		Vector3 p = player.transform.position, v = player.rigidbody.velocity, c = level.overview.transform.position;
 		return "position=(" + p.x.ToString("0.00") + "," + p.y.ToString("0.00") + ") velocity=(" + v.x.ToString("0.00") + "," + v.y.ToString("0.00") + ")"
 			+ " type=" + player.boxType + " dead=" + player.isDead + " score=" + score.finalScore + " jumps=" + score.jumpCount
-			+ " touches=" + score.touchCount + " deaths=" + PlayerPrefs.GetInt("PetItOut.totalDeaths", 0);
+			+ " touches=" + score.touchCount + " deaths=" + PlayerPrefs.GetInt("PetItOut.totalDeaths", 0)
+			+ " camera=(" + c.x.ToString("0.00") + "," + c.y.ToString("0.00") + "," + c.z.ToString("0.00") + ")";
 	}
 }

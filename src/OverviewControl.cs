@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Map overview mode: pulls the camera back, optionally freezes time, and turns drag input into a
-/// cameraDrag offset that other code reads.
+/// cameraDrag offset. Keeps the camera over the pet's box, displaced by the drag that is active.
 /// </summary>
 [Serializable]
 public class OverviewControl : MonoBehaviour
@@ -176,6 +176,16 @@ public class OverviewControl : MonoBehaviour
 	{
 		if (isMapMode)
 			DragScreen();
+	}
+
+	/// <summary>
+	/// The map drag in map mode, else the player's camera drag; z stays as the map mode set it.
+	/// </summary>
+	public virtual void LateUpdate()
+	{
+		PlayerInfo player = GameObject.Find("PlayerBox").GetComponent<PlayerInfo>();
+		Vector2 drag = isMapMode ? cameraDrag : player.cameraDrag;
+		transform.position = new Vector3(player.transform.position.x + drag.x, player.transform.position.y + drag.y, transform.position.z);
 	}
 
 	public virtual void DragScreen()

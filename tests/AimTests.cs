@@ -42,9 +42,11 @@ public class AimTests : LevelTest
 		Press(61, 100);
 
 		Assert.Equal(new Vector2(-60f / 40, 0), Player.cameraDrag);
+		Assert.Equal(Player.transform.position + new Vector3(-60f / 40, 0, -8), level.overview.transform.position);
 		Release();
 		Assert.Equal(0, level.levelCompletion.scoreInfo.jumpCount);
 		Assert.Equal(Vector2.zero, Player.cameraDrag);
+		Assert.Equal(Player.transform.position + new Vector3(0, 0, -8), level.overview.transform.position);
 	}
 
 	[Fact]

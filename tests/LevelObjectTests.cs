@@ -140,8 +140,10 @@ public class LevelObjectTests : LevelTest
 		Press(240, 160);
 		Press(480, 160);
 		Assert.Equal(-5, level.overview.cameraDrag.x);
+		Assert.Equal(Player.transform.position + new Vector3(-5, 0, -25), level.overview.transform.position);
 
 		Release();
 		Assert.Equal(Vector2.zero, level.overview.cameraDrag);
+		Assert.Equal(Player.transform.position + new Vector3(0, 0, -25), level.overview.transform.position);
 	}
 }
