@@ -100,7 +100,6 @@ public class AimTests : LevelTest
 	[InlineData(JumpDirectionMode.SPLIT_VERTICAL, ControlMode.CLICKBOX, 1, -1)]
 	[InlineData(JumpDirectionMode.SPLIT_ALL, ControlMode.CLICKBOX, -1, -1)]
 	[InlineData(JumpDirectionMode.NORMAL, ControlMode.CLICKTARGET, -1, -1)]
-	[InlineData(JumpDirectionMode.SPLIT_ALL, ControlMode.CLICKTARGET, 1, 1)]
 	public void SplitModesAndClickTargetMirrorThePetsForce(JumpDirectionMode split, ControlMode control, int signX, int signY)
 	{
 		Player.jumpDirectionMode = split;

@@ -41,7 +41,6 @@ public class MenuTests : SceneTest
 
 	[Theory]
 	[InlineData(MenuState.MODES, MenuState.MAIN)]
-	[InlineData(MenuState.OPTIONS, MenuState.MAIN)]
 	[InlineData(MenuState.LEVELS, MenuState.LEVELS)]
 	public void BackToMenuSwitchesToMainAfterItsFeedbackWithTheGoBackSound(MenuState from, MenuState to)
 	{

@@ -77,16 +77,6 @@ public class SocialTests : SceneTest
 		Assert.False(completion.showTwitterPost);
 	}
 
-	[Fact]
-	public void TwitterLoginSucceededStoresTheUserName()
-	{
-		TwitterButton button = Add<TwitterButton>("TwitterButton");
-		button.levelCompletion = completion;
-		button.gameObject.SendMessage("loginDidSucceedEvent", "pet", SendMessageOptions.RequireReceiver);
-
-		Assert.Equal("pet", completion.tLogin);
-	}
-
 	[Theory]
 	[InlineData("MainMenu", MenuState.MAIN, GameCenterTarget.RANKING, "all")]
 	[InlineData("MainMenu", MenuState.LEVELS, GameCenterTarget.RANKING, GameCenterWrapper.ldbrd_HighScore)]

@@ -24,10 +24,6 @@ namespace UnityEngine
 		}
 
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-
-		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-
-		public override string ToString() => "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")";
 	}
 
 	public struct Vector3 : IEquatable<Vector3>
@@ -54,8 +50,6 @@ namespace UnityEngine
 
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
-
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
@@ -64,15 +58,11 @@ namespace UnityEngine
 
 		public static bool operator !=(Vector3 a, Vector3 b) => !a.Equals(b);
 
-		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-
 		public bool Equals(Vector3 other) => x == other.x && y == other.y && z == other.z;
 
 		public override bool Equals(object other) => other is Vector3 v && Equals(v);
 
 		public override int GetHashCode() => HashCode.Combine(x, y, z);
-
-		public override string ToString() => "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
 	}
 
 	public struct Quaternion

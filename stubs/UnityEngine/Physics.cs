@@ -8,7 +8,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4 }
 
 	public class Rigidbody : Component
 	{
