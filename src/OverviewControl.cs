@@ -30,6 +30,8 @@ public class OverviewControl : MonoBehaviour
 
 	public int dragSpeed;
 
+	private PlayerInfo playerInfo;
+
 	public OverviewControl()
 	{
 		pauseGame = true;
@@ -183,9 +185,10 @@ public class OverviewControl : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		PlayerInfo player = GameObject.Find("PlayerBox").GetComponent<PlayerInfo>();
-		Vector2 drag = isMapMode ? cameraDrag : player.cameraDrag;
-		transform.position = new Vector3(player.transform.position.x + drag.x, player.transform.position.y + drag.y, transform.position.z);
+		if (!playerInfo)
+			playerInfo = GameObject.Find("PlayerBox").GetComponent<PlayerInfo>();
+		Vector2 drag = isMapMode ? cameraDrag : playerInfo.cameraDrag;
+		transform.position = new Vector3(playerInfo.transform.position.x + drag.x, playerInfo.transform.position.y + drag.y, transform.position.z);
 	}
 
 	public virtual void DragScreen()
