@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// One gameplay level built from the game's own classes, with the objects and names that the scripts
-/// look up. Build empties the scene, loads the level as "1001" and runs its first frame.
+/// look up. Build empties the scene, gives the engine the level's builder under "1001", loads it and
+/// runs its first frame. A restart after a death loads it again through the same builder.
 /// </summary>
 public class Level
 {
@@ -29,6 +30,15 @@ public class Level
 	{
 		Engine.Reset();
 		var level = new Level();
+		Engine.AddLevel("1001", () => Create(level));
+		Application.LoadLevel("1001");
+		Engine.Step(1);
+		return level;
+	}
+
+	// Creates the level's objects and points the level's fields at them.
+	static void Create(Level level)
+	{
 		var gameInfo = new GameObject("GameInfo");
 		gameInfo.AddComponent<AudioSource>();
 		level.gameplayInfo = gameInfo.AddComponent<GameplayInfo>();
@@ -104,10 +114,6 @@ public class Level
 		level.buyStarkey = BuyButton("BuyStarkey", "Starkey", BoxType.RUBBER, store);
 		level.buyOscar = BuyButton("BuyOscar", "Oscar", BoxType.ZERO_GRAVITY, store);
 		level.appStore = new GameObject("AppStoreControl").AddComponent<AppStoreControl>();
-
-		Application.LoadLevel("1001");
-		Engine.Step(1);
-		return level;
 	}
 
 	static BoxInfo[] BoxEntries() =>

@@ -12,7 +12,6 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		Level level = Level.Build();
-		GameObject box = level.player.gameObject;
 		Console.WriteLine("level 1001 ready");
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -20,6 +19,7 @@ public static class Program
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) continue;
 			GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+			GameObject box = level.player.gameObject;
 			switch (words[0])
 			{
 				case "press" when words.Length == 3:

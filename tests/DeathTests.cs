@@ -59,15 +59,23 @@ public class DeathTests : LevelTest
 	[Fact]
 	public void WithRestartTheLevelReloadsAfterTheWait()
 	{
-		level.gameplayInfo.modeReplay = true;
+		PlayerInfo old = Player;
+		GameplayInfo oldInfo = level.gameplayInfo;
+		oldInfo.modeReplay = true;
+		Stand();
+		Jump(140, 60);
 		Player.transform.position = new Vector3(3, 4, 0);
 		Player.StartCoroutine(Player.Death(Vector3.zero, true, false, false, false, false));
 		Engine.Step(130);
 
+		Assert.False(old);
+		Assert.False(oldInfo.modeReplay);
 		Assert.False(Player.isDead);
-		Assert.False(level.gameplayInfo.modeReplay);
+		Assert.True(Player.transform.position.magnitude < 0.5f);
 		Assert.Equal("1001", Application.loadedLevelName);
 		Assert.True(Time.timeSinceLevelLoad < 0.1f);
-		Assert.Equal(0, level.levelCompletion.scoreInfo.deathCount);
+		ScoreInfo score = level.levelCompletion.scoreInfo;
+		Assert.Equal((1000, 0, 0, 0), (score.finalScore, score.touchCount, score.jumpCount, score.deathCount));
+		Assert.Equal(1, PlayerPrefs.GetInt("PetItOut.totalDeaths", 0));
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the game engine: the host's side, which the engine has no API for. The host empties
-// the scene (Reset), runs frames (Step) and says which objects touch (Touch, Untouch), since the
-// stand-in detects no collisions. One frame is 0.02 s of real time and 0.02 x Time.timeScale of game
+// the scene (Reset), gives a level's builder under its name (AddLevel), runs frames (Step) and says
+// which objects touch (Touch, Untouch), since the stand-in detects no collisions. One frame is 0.02 s of real time and 0.02 x Time.timeScale of game
 // time: Start for new scripts; while time runs, FixedUpdate, the physics step and OnCollisionStay for
 // touching pairs; Update; coroutines; LateUpdate; due destroys.
 using System.Collections;
@@ -15,6 +15,10 @@ namespace UnityEngine
 
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 
+		internal static readonly Dictionary<string, System.Action> builders = new Dictionary<string, System.Action>();
+
+		internal static readonly HashSet<GameObject> kept = new HashSet<GameObject>();
+
 		internal static readonly List<(Object target, float at)> pendingDestroys = new List<(Object, float)>();
 
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float resumeAt, int afterFrame)> routines = new List<(MonoBehaviour, IEnumerator, float, int)>();
@@ -24,10 +28,13 @@ namespace UnityEngine
 		internal static int frameCount;
 
 		// Empties the scene, sets the clocks to 0, the screen to 480x320, lifts the touch, empties the
-		// saved preferences, sets the level name to "" and resets the outside services.
+		// saved preferences, forgets the levels' builders, sets the level name to "" and resets the
+		// outside services.
 		public static void Reset()
 		{
 			foreach (var go in scene.ToList()) go.DestroyTree();
+			builders.Clear();
+			kept.Clear();
 			routines.Clear();
 			pendingDestroys.Clear();
 			touching.Clear();
@@ -42,6 +49,10 @@ namespace UnityEngine
 			MediaPlayerBinding.Reset();
 			AdBinding.Reset();
 		}
+
+		// Application.LoadLevel of this name destroys the objects not kept by DontDestroyOnLoad and
+		// runs the builder, which creates the level's objects.
+		public static void AddLevel(string name, System.Action builder) => builders[name] = builder;
 
 		public static void Step(int frames)
 		{

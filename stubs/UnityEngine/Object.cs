@@ -91,8 +91,11 @@ namespace UnityEngine
 			else obj.destroyed = true;
 		}
 
+		// Keeps the object's game object, and its children, when a level is loaded.
 		public static void DontDestroyOnLoad(Object target)
 		{
+			if (target is Component c) target = c.gameObject;
+			if (target is GameObject go) Engine.kept.Add(go);
 		}
 
 		public static Object[] FindObjectsOfType(Type type)

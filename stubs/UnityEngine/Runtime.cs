@@ -3,6 +3,7 @@
 // Input.mousePosition and Input.SetButton; the engine's own API is used as it is.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -67,12 +68,19 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index) => LoadLevel(levels[index]);
 
-		// Records the level and tells every object that it was loaded; no scene file is read.
+		// Records the level; where the host gave its builder (Engine.AddLevel), destroys every object
+		// not kept by DontDestroyOnLoad and runs the builder in place of reading a scene file. Then
+		// tells every object that the level was loaded.
 		public static void LoadLevel(string name)
 		{
 			if (!levels.Contains(name)) levels.Add(name);
 			loadedLevel = levels.IndexOf(name);
 			Time.timeSinceLevelLoad = 0;
+			if (Engine.builders.TryGetValue(name, out Action builder))
+			{
+				foreach (var go in Engine.scene.Where(go => go.transform.parent == null && !Engine.kept.Contains(go)).ToList()) go.DestroyTree();
+				builder();
+			}
 			foreach (var go in Engine.scene.ToArray()) go.SendMessage("OnLevelWasLoaded", loadedLevel, SendMessageOptions.DontRequireReceiver);
 		}
 
