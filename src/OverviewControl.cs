@@ -102,10 +102,10 @@ public class OverviewControl : MonoBehaviour
 		isMapMode = false;
 		if (pauseGame)
 		{
-			// A zero or negative saved scale would keep the game frozen after leaving, so 1.5 is
-			// used instead.
+			// A zero or negative saved scale would keep the game frozen after leaving, so the normal
+			// speed 1 is used instead.
 			if (recTimeScale <= 0)
-				Time.timeScale = 1.5f;
+				Time.timeScale = 1;
 			else
 				Time.timeScale = recTimeScale;
 		}

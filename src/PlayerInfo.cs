@@ -339,9 +339,12 @@ public class PlayerInfo : MonoBehaviour {
 	}
 	
 	public virtual void Update (){
-	// A new one-second lock check starts every frame while alive, so many checks overlap and any
-	// one of them can trigger death.
-	if ((! (this.isDead))) this.StartCoroutine_Auto(this.CheckForLockingDeath());
+	// A one-second lock check starts once the pet has touched no ground for maxTouchlessTime, and
+	// only one runs at a time.
+	if ((! (this.isDead))&&(! (this.isCheckingLockDeath))&&((Time.timeSinceLevelLoad - this.lastValidTouchTime) > this.maxTouchlessTime)){
+	this.isCheckingLockDeath = true;
+	this.StartCoroutine_Auto(this.CheckForLockingDeath());
+	}
 	}
 	
 	public virtual void LateUpdate (){
@@ -520,7 +523,8 @@ public class PlayerInfo : MonoBehaviour {
 	// Positions are truncated to whole units. With minMoveLock 0.01, death triggers when the
 	// integer X and Y are both unchanged after one second. Moving inside the same unit cell still
 	// counts as stuck.
-	if ((! (curX >= (tempX + this.minMoveLock)))&&(! (curX <= (tempX - this.minMoveLock)))&&(! (curY >= (tempY + this.minMoveLock)))&&(! (curY <= (tempY - this.minMoveLock)))) this.StartCoroutine_Auto(this.Death(this.transform.position, false, false, false, false, false)); else this.isCheckingLockDeath = false;
+	if ((! (curX >= (tempX + this.minMoveLock)))&&(! (curX <= (tempX - this.minMoveLock)))&&(! (curY >= (tempY + this.minMoveLock)))&&(! (curY <= (tempY - this.minMoveLock)))) this.StartCoroutine_Auto(this.Death(this.transform.position, false, false, false, false, false));
+	this.isCheckingLockDeath = false;
 	}
 	
 	public virtual void RoundRotation (){
@@ -778,8 +782,8 @@ public class PlayerInfo : MonoBehaviour {
 	} else{
 	// Drag is scaled to a 480x320 reference screen, so the same finger motion pans the same amount
 	// at any resolution.
-	float tempDragX = (-((Input.mousePosition.x - this.startCameraClick.x) / this.cameraDragSize / Screen.height * 320));
-	float tempDragY = (-((Input.mousePosition.y - this.startCameraClick.y) / this.cameraDragSize / Screen.width * 480));
+	float tempDragX = (-((Input.mousePosition.x - this.startCameraClick.x) / this.cameraDragSize / Screen.width * 480));
+	float tempDragY = (-((Input.mousePosition.y - this.startCameraClick.y) / this.cameraDragSize / Screen.height * 320));
 	this.cameraDrag = new Vector2(tempDragX, tempDragY);
 	}
 	//Afiar Efeitos de pulo na tela ao clicar
@@ -833,7 +837,7 @@ public class PlayerInfo : MonoBehaviour {
 	limit--;
 	GameObject extraDummy = null;
 	extraDummy = GameObject.FindWithTag("ShowJump");
-	if ((bool) extraDummy) UnityEngine.Object.Destroy(extraDummy); else{
+	if ((bool) extraDummy) UnityEngine.Object.DestroyImmediate(extraDummy); else{
 	break;
 	}
 	}
@@ -1013,11 +1017,11 @@ public class PlayerInfo : MonoBehaviour {
 	if ((! (random >= 0.1f))) clipJump = this.jump1; else if ((! (random >= 0.2f))) clipJump = this.jumpAgain1; else if ((! (random >= 0.3f))) clipJump = this.jumpAgain2; else if ((! (random >= 0.4f))) clipJump = this.jumpUhu1; else if ((! (random >= 0.5f))) clipJump = this.jumpUhu2; else if ((! (random >= 0.6f))) clipJump = this.jumpUp1; else if ((! (random >= 0.7f))) clipJump = this.jumpYeah1; else if ((! (random >= 0.8f))) clipJump = this.jumpYupi1; else if ((((! (random >= 0.9f))) && (this.boxType != BoxType.ZERO_GRAVITY))) clipJump = this.jumpBig1; else clipJump = this.jumpUhu2;
 	} else{
 	// In the other half, 70% play a line for the material and 30% play nothing.
+	random = UnityEngine.Random.Range(0, 1f);
 	if ((! (random >= 0.7f))){
 	random = UnityEngine.Random.Range(0, 1f);
 	if ((this.boxType == BoxType.PAPER)) if ((! (random >= 0.5f))) clipJump = this.jumpGoldy1; else clipJump = this.jumpGoldy2; else if ((this.boxType == BoxType.METAL)){
 	if ((! (random >= 0.5f))) clipJump = this.jumpRingo1; else clipJump = this.jumpRingo2;
-	clipJump = this.jumpYupi1;
 	} else if ((this.boxType == BoxType.RUBBER)) if ((! (random >= 0.5f))) clipJump = this.jumpStarkey1; else clipJump = this.jumpStarkey2; else if ((this.boxType == BoxType.ICE)) if ((! (random >= 0.3f))) clipJump = this.sliding1; else if ((! (random >= 0.6f))) clipJump = this.sliding2; else clipJump = this.jumpFrozy1; else if ((this.boxType == BoxType.ADHESIVE)) if ((! (random >= 0.5f))) clipJump = this.jumpNemy1; else clipJump = this.jumpNemy2; else if ((this.boxType == BoxType.ZERO_GRAVITY)) if ((! (random >= 0.5f))) clipJump = this.jumpOscar1; else clipJump = this.jumpOscar2; else if ((this.boxType == BoxType.BUBBLE)) if ((! (random >= 0.5f))) clipJump = this.jumpBoing1; else clipJump = this.jumpBoing2; else if ((this.boxType == BoxType.SPIDER)) clipJump = this.jumpAgain2;
 	}
 	}

@@ -55,8 +55,8 @@ public class Soundtrack : MonoBehaviour
 			}
 		}
 
-		// Plays the game music unless both checks report device music playing.
-		if (!(MediaPlayerBinding.isPlaying()) || !(MediaPlayerBinding.isiPodMusicPlaying()))
+		// Plays the game music unless either check reports device music playing.
+		if (!(MediaPlayerBinding.isPlaying()) && !(MediaPlayerBinding.isiPodMusicPlaying()))
 		{
 			audio.Play();
 			if (((bool)gameplayInfo))

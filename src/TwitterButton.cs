@@ -73,8 +73,8 @@ public class TwitterButton :  MonoBehaviour
 				&& levelCompletion.tPass != null && levelCompletion.tPass != string.Empty)
 				{
 					TwitterAndroid.showLoginDialog();
-					// Login status is read right after the dialog opens, so if it is still false
-					// the retry prompt is shown.
+					// The dialog answers later, so the status read here is still false while it is
+					// open; a login that then succeeds withdraws the retry prompt.
 					loggedIn = TwitterAndroid.isLoggedIn();
 					if (loggedIn)
 					{
@@ -96,7 +96,8 @@ public class TwitterButton :  MonoBehaviour
 	/// </summary>
 	public void loginDidSucceedEvent(string username) {
 		Debug.Log ("loginDidSucceedEvent.  username: " +username);
-		Application.OpenURL ("http://www.studio.example/message.php?m=loginDidSucceedEvent: " +username);
+		Application.OpenURL ("https://www.studio.example/message.php?m=" + System.Uri.EscapeDataString ("loginDidSucceedEvent: " +username));
 		levelCompletion.tLogin = username;
+		levelCompletion.showTwitterRetry = false;
 	}
 }

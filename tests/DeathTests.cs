@@ -28,13 +28,14 @@ public class DeathTests : LevelTest
 	}
 
 	[Fact]
-	public void StayingInOneUnitCellForASecondIsALockDeath()
+	public void APetWithNoGroundForFourSecondsThatStaysInOneUnitCellForASecondIsALockDeath()
 	{
-		Stand();
-		Engine.Step(45);
+		Player.transform.position = new Vector3(7, 3.5f, 0);
+		Engine.Touch(Player.gameObject, level.wall, Player.transform.position + new Vector3(0.5f, 0, 0));
+		Engine.Step(240);
 		Assert.False(Player.isDead);
 
-		Engine.Step(10);
+		Engine.Step(20);
 		Assert.True(Player.isDead);
 	}
 

@@ -128,7 +128,7 @@ public class LevelObjectTests : LevelTest
 		level.overview.EnterMapMode();
 		level.overview.LeaveMapMode();
 
-		Assert.Equal(1.5f, Time.timeScale);
+		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(-11, level.overview.transform.position.z);
 		Assert.Equal(10.8f, CameraPart("Childrens/GameObject").localPosition.z);
 	}

@@ -63,7 +63,7 @@ public class SocialTests : SceneTest
 	}
 
 	[Fact]
-	public void TwitterButtonAsksForTheLoginScreenOrWithAStoredLoginForARetry()
+	public void TwitterButtonAsksForTheLoginScreenOrWithAStoredLoginForARetryThatALaterLoginWithdraws()
 	{
 		TwitterButton button = Add<TwitterButton>("TwitterButton");
 		Tap(button);
@@ -75,6 +75,11 @@ public class SocialTests : SceneTest
 		Tap(button);
 		Assert.True(completion.showTwitterRetry);
 		Assert.False(completion.showTwitterPost);
+
+		string log = Log(() => button.SendMessage("loginDidSucceedEvent", "pet & co", SendMessageOptions.RequireReceiver));
+		Assert.Contains("OpenURL https://www.studio.example/message.php?m=loginDidSucceedEvent%3A%20pet%20%26%20co", log);
+		Assert.Equal("pet & co", completion.tLogin);
+		Assert.False(completion.showTwitterRetry);
 	}
 
 	[Theory]
