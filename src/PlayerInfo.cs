@@ -237,14 +237,13 @@ public class PlayerInfo : MonoBehaviour {
 	public virtual void Start (){
 	this.map = GameObject.Find( "Map");
 	this.petGraphics = GameObject.Find( "Pet").GetComponent< PetAnimation > ();
-	if (((GameObject) GameObject.Find( "GameInfo")) == null){
+	if (GameObject.Find( "GameInfo") == null){
 	GameObject newGameInfo = (GameObject)Instantiate(this.gameInfoPrefab, new Vector3(this.transform.position.x, this.transform.position.y, (- 15)), this.transform.rotation);
 	newGameInfo.name = "GameInfo";
 	}
 	GameObject gameInfo = GameObject.Find( "GameInfo");
 	this.levelCompletion = gameInfo.GetComponent< LevelCompletion >();
 	this.gameplayInfo = gameInfo.GetComponent< GameplayInfo >();
-	this.levelCompletion = gameInfo.GetComponent< LevelCompletion >();
 	this.modeReplay = this.gameplayInfo.modeReplay;
 	this.originalPos = this.transform.position;
 	this.UpdateBoxInfo();
@@ -255,17 +254,17 @@ public class PlayerInfo : MonoBehaviour {
 	// width 480 and size 30 give 480 - 480/70 = 480 - 6 = 474. A size of 100 or more would divide
 	// by zero or a negative number, so it becomes twice the screen width instead.
 	if ((this.clickBoxSize < 100)) this.clickBoxSize = (Screen.width - (Screen.width / (100 - this.clickBoxSize))); else this.clickBoxSize = (Screen.width * 2);
-	this.todosMimicos = (((MimicInfo[]) (((MimicInfo[]) (UnityEngine.Object.FindObjectsOfType(typeof(MimicInfo)))))) as MimicInfo[]);
+	this.todosMimicos = (MimicInfo[]) UnityEngine.Object.FindObjectsOfType(typeof(MimicInfo));
 	Vector3 tempV = this.rigidbody.angularVelocity;
 	tempV.z = 1;
 	this.rigidbody.angularVelocity = tempV;
 	}
 	
 	public virtual void FixedUpdate (){
-	if (((UnityEngine.Object)this.monkeyJoint != (UnityEngine.Object)null) && (this.contactPoints == 0)){
+	if ((this.monkeyJoint != null) && (this.contactPoints == 0)){
 	float tempMoveX = Mathf.Clamp((this.transform.position.x - this.transform.InverseTransformPoint(this.monkeyJoint.anchor).x), - 0.2f, 0.2f);
 	float tempMoveY = Mathf.Clamp((this.transform.position.y - this.transform.InverseTransformPoint(this.monkeyJoint.anchor).y), - 0.2f, 0.2f);
-	Debug.Log((((((("Joint with no contact FIXED! Move: " + tempMoveX) + ",") + tempMoveY)) as System.String)));
+	Debug.Log("Joint with no contact FIXED! Move: " + tempMoveX + "," + tempMoveY);
 	}
 	this.myFixedDeltaTime = Time.fixedDeltaTime;
 	// This is the measured gap since the previous FixedUpdate. It is 0 on the first step of a
@@ -275,20 +274,20 @@ public class PlayerInfo : MonoBehaviour {
 	// Scales jump force by the real time between physics steps. At 0.02 s this gives 0.02 * (100 +
 	// 6) = 2.12, so forceMultiplier = 760 * 2.12 = 1611.2. The term grows faster than linearly
 	// with the step length.
-	float curTimeMask = (this.myFixedTime * (100 + (this.myFixedTime * 300)));
-	this.forceMultiplier = (this.baseMultiplier * curTimeMask);
+	float curTimeFactor = (this.myFixedTime * (100 + (this.myFixedTime * 300)));
+	this.forceMultiplier = (this.baseMultiplier * curTimeFactor);
 	// WebCut runs before lastBoxType is overwritten. DeleteWeb only acts while the current or
 	// previous type is SPIDER, so the order matters.
 	if ((this.lastBoxType != this.boxType)){
-	Debug.Log((((((("Pet changed from " + this.lastBoxType) as System.String) + " to ") + this.boxType) as System.String)));
+	Debug.Log("Pet changed from " + this.lastBoxType + " to " + this.boxType);
 	if (this.lastBoxType == BoxType.SPIDER) this.WebCut();
 	this.lastBoxType = this.boxType;
 	}
 	if ((! (this.isDead)) && this.hasControl){
 	// UpdateBoxInfo still sees last step's adhesiveBubble here. The value is then zeroed so only
-	// BUBBLE carries it forward, restored from tempAB.
+	// BUBBLE carries it forward, restored from savedAdhesiveBubble.
 	this.UpdateBoxInfo();
-	float tempAB = this.adhesiveBubble;
+	float savedAdhesiveBubble = this.adhesiveBubble;
 	this.adhesiveBubble = 0;
 	this.CheckEndFly();
 	if (this.boxType == BoxType.PAPER) this.UpdatePaperBox();
@@ -298,7 +297,7 @@ public class PlayerInfo : MonoBehaviour {
 	if (this.boxType == BoxType.ADHESIVE) this.UpdateAdhesiveBox();
 	if (this.boxType == BoxType.ZERO_GRAVITY || this.isFlying) this.UpdateZeroGravityBox();
 	if (this.boxType == BoxType.BUBBLE){
-	this.adhesiveBubble = tempAB;
+	this.adhesiveBubble = savedAdhesiveBubble;
 	// A bubble with adhesive left behaves like the adhesive pet. Otherwise it gets a small
 	// constant upward force and the metal update.
 	if ((! (this.adhesiveBubble <= 0))) this.UpdateAdhesiveBox(); else{
@@ -408,7 +407,7 @@ public class PlayerInfo : MonoBehaviour {
 	}
 	// The last collision processed in a step wins as the attached object.
 	this.adhesive.attachedTo = collision.transform;
-	if (((UnityEngine.Object)this.adhesive.attachedTo != (UnityEngine.Object)null)) this.attachedMovement = ((Movement)(((Movement)(((Component)((Component)this.adhesive.attachedTo))).gameObject.GetComponent(typeof(Movement))))) as Movement;
+	if (this.adhesive.attachedTo != null) this.attachedMovement = (Movement) this.adhesive.attachedTo.gameObject.GetComponent(typeof(Movement));
 	}
 	
 	public virtual BoxType FixStartingPet (){
@@ -462,8 +461,8 @@ public class PlayerInfo : MonoBehaviour {
 	if ((! (random >= 0.3f))) clip = this.morteAh1; else if ((! (random >= 0.5f))) clip = this.morteAh2; else if ((! (random >= 0.7f))) clip = this.morteAh3; else clip = this.morteAh4;
 	this.deathWaitTime = 1.5f;
 	}
-	MonoBehaviour.print((("Clipe: " + clip) as System.String));
-	if ((bool) clip){
+	MonoBehaviour.print("Clipe: " + clip);
+	if (clip){
 	this.gameObject.audio.volume = GameplayInfo.effectsVolume;
 	this.gameObject.audio.PlayOneShot(clip);
 	}
@@ -507,7 +506,7 @@ public class PlayerInfo : MonoBehaviour {
 	this.isDead = false;
 	this.deadByFly = false;
 	this.freezeDeath = false;
-	((GameplayInfo) GameObject.Find( "GameInfo").GetComponent< GameplayInfo >()).modeReplay = false;
+	GameObject.Find( "GameInfo").GetComponent< GameplayInfo >().modeReplay = false;
 	Application.LoadLevel(Application.loadedLevel);
 	}
 	}
@@ -552,7 +551,7 @@ public class PlayerInfo : MonoBehaviour {
 	} else this.collider.material = this.boxInfo[this.boxIndex].physicMaterial;
 	// Flight overrides the material's gravity setting.
 	if ((this.isFlying)) this.rigidbody.useGravity = false;
-	((Renderer) (((Renderer) (this.gameObject.GetComponentInChildren(typeof(Renderer))))) as Renderer).material = this.boxInfo[this.boxIndex].material;
+	((Renderer) this.gameObject.GetComponentInChildren(typeof(Renderer))).material = this.boxInfo[this.boxIndex].material;
 	}
 	}
 	
@@ -577,7 +576,7 @@ public class PlayerInfo : MonoBehaviour {
 	if ((! (this.webLength >= 0.3f))) this.isSpiderWeb = false;
 	if ((this.isSpiderWeb)){
 	if ((((this.contactPoints > 0)) && ((this.isSpiderWeb)))) this.WebCut();
-	if ((((bool) this.curWebGraphics)) && ((this.curJoints.Length > 0))){
+	if ((this.curWebGraphics) && ((this.curJoints.Length > 0))){
 	this.webPosition = this.curJoints[0].transform.position;
 	// The web graphic sits at the midpoint, faces the anchor, and is stretched in Z to the current
 	// distance.
@@ -589,16 +588,16 @@ public class PlayerInfo : MonoBehaviour {
 	this.curWebGraphics.localScale = tempScale;
 	}
 	}
-	if ((bool) this.curCutTrail){
+	if (this.curCutTrail){
 	Vector3 tempPos = UnityEngine.Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, (this.theCamera.nearClipPlane + 5)));
 	this.curCutTrail.position = tempPos;
 	}
 	}
 	
 	public virtual void WebJump (){
-	UnityEngine.Debug.Log((("" + "WEB CUT()")));
+	UnityEngine.Debug.Log("WEB CUT()");
 	this.WebCut();
-	UnityEngine.Debug.Log((("" + "WebCut Jump!")));
+	UnityEngine.Debug.Log("WebCut Jump!");
 	this.Jump((this.screenForceX * this.webJumpForce), (this.screenForceY * this.webJumpForce), true);
 	}
 	
@@ -610,7 +609,7 @@ public class PlayerInfo : MonoBehaviour {
 	}
 	
 	public virtual void WebThrow (){
-	UnityEngine.Debug.Log((("" + "Throw Web!")));
+	UnityEngine.Debug.Log("Throw Web!");
 	RaycastHit webHit = (new RaycastHit());
 	// Casts from the pet in the aim direction, limited to webRange. Hitting an object named
 	// webBlocker prevents the web.
@@ -621,18 +620,18 @@ public class PlayerInfo : MonoBehaviour {
 	// When the ray hits the pet itself or a trigger, that collider is moved to layer 2 and
 	// excluded by the mask ~(1 << 2). The cast then continues from the hit point with the range
 	// that is left, up to 20 times.
-	while ((((UnityEngine.Object)webHit.collider == (UnityEngine.Object)this.gameObject.collider) || (webHit.collider.isTrigger)))
+	while ((webHit.collider == this.gameObject.collider) || (webHit.collider.isTrigger))
 	{
 	if ((! (((this.webRange - Vector3.Distance(this.transform.position, webHit.point)) > 0)))) return;
 	webHit.collider.gameObject.layer = 2;
 	int layerMask = ~((int)(Mathf.Pow(2, 2)));
-	if ((Physics.Raycast(webHit.point, new Vector3(this.screenForceX, this.screenForceY, 0), out webHit, (this.webRange - Vector3.Distance(this.transform.position, webHit.point)), layerMask))) UnityEngine.Debug.Log((("" + "Retrying Web Throw"))); else return;
+	if ((Physics.Raycast(webHit.point, new Vector3(this.screenForceX, this.screenForceY, 0), out webHit, (this.webRange - Vector3.Distance(this.transform.position, webHit.point)), layerMask))) UnityEngine.Debug.Log("Retrying Web Throw"); else return;
 	tries--;
 	if ((tries == 0))
 	
 	return;
 	}
-	UnityEngine.Debug.Log((("" + "Web Hit!")));
+	UnityEngine.Debug.Log("Web Hit!");
 	this.isSpiderWeb = true;
 	this.webPosition = webHit.point;
 	this.webLength = Vector3.Distance(this.transform.position, this.webPosition);
@@ -649,7 +648,7 @@ public class PlayerInfo : MonoBehaviour {
 	curPos.z = 0.1f;
 	for (int i = 0; i<this.curJoints.Length; i++)
 	{
-	this.curJoints[i] = ((Rigidbody)(((Rigidbody)(UnityEngine.Object.Instantiate(this.webJoint, curPos, Quaternion.identity)))));
+	this.curJoints[i] = (Rigidbody) UnityEngine.Object.Instantiate(this.webJoint, curPos, Quaternion.identity);
 	// The first node sits at the hit point. It is parented to the hit object and frozen in X and
 	// Y, so the rope hangs from that object.
 	if ((i == 0))
@@ -661,15 +660,13 @@ public class PlayerInfo : MonoBehaviour {
 	// also hinged to the pet.
 	if ((i > 0))
 	{
-	HingeJoint curJoint = null;
-	curJoint = ((HingeJoint) ((Component)this.curJoints[i]).gameObject.AddComponent<HingeJoint>());
+	HingeJoint curJoint = this.curJoints[i].gameObject.AddComponent<HingeJoint>();
 	curJoint.connectedBody = this.curJoints[(i - 1)];
 	curJoint.axis = Vector3.forward;
 	}
 	if ((i == (this.curJoints.Length - 1)))
 	{
-	HingeJoint playerJoint = null;
-	playerJoint = ((HingeJoint) this.gameObject.AddComponent<HingeJoint>());
+	HingeJoint playerJoint = this.gameObject.AddComponent<HingeJoint>();
 	playerJoint.connectedBody = this.curJoints[i];
 	playerJoint.axis = Vector3.forward;
 	playerJoint.anchor = this.transform.InverseTransformPoint(this.curJoints[i].transform.position);
@@ -681,7 +678,7 @@ public class PlayerInfo : MonoBehaviour {
 	curPos.z = 0.1f;
 	}
 	}
-	this.curWebGraphics = ((Transform)(((Transform)(UnityEngine.Object.Instantiate(this.webGraphics, new Vector3(((this.transform.position.x + this.webPosition.x) / 2), ((this.transform.position.y + this.webPosition.y) / 2), this.transform.position.z), Quaternion.identity)))));
+	this.curWebGraphics = (Transform) UnityEngine.Object.Instantiate(this.webGraphics, new Vector3(((this.transform.position.x + this.webPosition.x) / 2), ((this.transform.position.y + this.webPosition.y) / 2), this.transform.position.z), Quaternion.identity);
 	this.curWebGraphics.LookAt(this.webPosition);
 	}
 	
@@ -689,9 +686,9 @@ public class PlayerInfo : MonoBehaviour {
 	// Only acts when the current or previous type is SPIDER, so other materials never remove their
 	// hinge joints here.
 	if (((this.boxType != BoxType.SPIDER) && (this.lastBoxType != BoxType.SPIDER))) return;
-	UnityEngine.Debug.Log((("" + "DELETE WEB")));
-	if ((bool) this.curWebGraphics) UnityEngine.Object.Destroy(((Transform) this.curWebGraphics).gameObject);
-	if ((bool)((HingeJoint) this.gameObject.GetComponent(typeof(HingeJoint)))) UnityEngine.Object.Destroy(((HingeJoint) this.gameObject.GetComponent(typeof(HingeJoint))));
+	UnityEngine.Debug.Log("DELETE WEB");
+	if (this.curWebGraphics) UnityEngine.Object.Destroy(this.curWebGraphics.gameObject);
+	if (this.gameObject.GetComponent(typeof(HingeJoint))) UnityEngine.Object.Destroy(this.gameObject.GetComponent(typeof(HingeJoint)));
 	if (this.curJoints != null && this.curJoints.Length > 0){
 	// Nodes are destroyed from the pet end back to the anchor. The array is then emptied so a
 	// second call finds nothing.
@@ -729,15 +726,15 @@ public class PlayerInfo : MonoBehaviour {
 	if ((! ((Time.time >= (this.lastGrab + 0.01f))))) return;
 	this.StopMonkeyGrab(false);
 	bool isEsteira = false;
-	if (((UnityEngine.Object) ((Esteira) ((Component)collision.collider).gameObject.GetComponent< Esteira >())) != ((UnityEngine.Object)null)){
+	if (collision.collider.gameObject.GetComponent< Esteira >() != null){
 	isEsteira = true;
-	UnityEngine.Debug.Log((("" + "Touching ESTEIRA")));
+	UnityEngine.Debug.Log("Touching ESTEIRA");
 	}
-	this.monkeyJointAnchor = ((Rigidbody)(((Rigidbody)(UnityEngine.Object.Instantiate(webJoint, this.contactPointPosition, Quaternion.identity)))));
+	this.monkeyJointAnchor = (Rigidbody) UnityEngine.Object.Instantiate(webJoint, this.contactPointPosition, Quaternion.identity);
 	// On a conveyor (Esteira) the anchor is not parented, so it does not ride along with the belt.
 	if ((! (isEsteira))) this.monkeyJointAnchor.transform.parent = this.contactTransform;
 	this.monkeyJointAnchor.isKinematic = true;
-	this.monkeyJoint = ((FixedJoint) this.gameObject.AddComponent<FixedJoint>());
+	this.monkeyJoint = this.gameObject.AddComponent<FixedJoint>();
 	this.monkeyJoint.connectedBody = this.monkeyJointAnchor;
 	this.monkeyJoint.axis = Vector3.forward;
 	this.monkeyJoint.anchor = this.contactPointPosition;
@@ -746,16 +743,16 @@ public class PlayerInfo : MonoBehaviour {
 	public virtual void FixJointEsteira (GameObject targetGO){
 	if ((this.monkeyJoint == null))return;
 	// Detaches the grab anchor from its parent when it has one.
-	if (((UnityEngine.Object)this.monkeyJoint.connectedBody.transform.parent == (UnityEngine.Object)null)) return;
-	Debug.LogWarning((("" + "Bug Esteira")));
+	if (this.monkeyJoint.connectedBody.transform.parent == null) return;
+	Debug.LogWarning("Bug Esteira");
 	this.monkeyJoint.connectedBody.transform.parent = null;
 	}
 	
 	public virtual void StopMonkeyGrab (bool immediate){
-	if ((bool) this.monkeyJointAnchor) UnityEngine.Object.Destroy(this.monkeyJointAnchor.gameObject);
+	if (this.monkeyJointAnchor) UnityEngine.Object.Destroy(this.monkeyJointAnchor.gameObject);
 	// Jump passes immediate=true so the joint is gone before the jump force is applied in the same
 	// step.
-	if ((bool) this.monkeyJoint) if ((immediate)) UnityEngine.Object.DestroyImmediate(this.monkeyJoint); else UnityEngine.Object.Destroy(this.monkeyJoint);
+	if (this.monkeyJoint) if ((immediate)) UnityEngine.Object.DestroyImmediate(this.monkeyJoint); else UnityEngine.Object.Destroy(this.monkeyJoint);
 	this.lastGrab = Time.time;
 	}
 	
@@ -789,10 +786,8 @@ public class PlayerInfo : MonoBehaviour {
 	//Afiar Efeitos de pulo na tela ao clicar
 	this.forceX = ((Screen.width / 2) - Input.mousePosition.x) * this.jumpForce;
 	this.forceY = ((Screen.height / 2) - Input.mousePosition.y) * this.jumpForce;
-	float tempForceX = this.forceX;
-	float tempForceY = this.forceY;
-	this.screenForceX = (tempForceX / Screen.width);
-	this.screenForceY = (tempForceY / Screen.height);
+	this.screenForceX = (this.forceX / Screen.width);
+	this.screenForceY = (this.forceY / Screen.height);
 	if ((! (this.screenForceX <= 1))) this.screenForceX = 1f;
 	if ((! (this.screenForceY <= 1))) this.screenForceY = 1f;
 	//BUGFIX: Fator Massa Juntado no screen force
@@ -808,36 +803,34 @@ public class PlayerInfo : MonoBehaviour {
 	if ((! (Time.time <= this.showJumpNext)) && (this.contactPoints > 0) && (this.boxType != BoxType.ZERO_GRAVITY) && (! (this.isFlying)) && (! (OverviewControl.instance.isMapMode))){
 	this.isShowingJump = true;
 	// The dummy copies mass and drag, and receives the same force as the real jump.
-	this.showJumpDummy = ((Transform)(((Transform)(UnityEngine.Object.Instantiate(showJumpPrefab, new Vector3(this.transform.position.x, (this.transform.position.y - 0.1f), 0.1f), this.transform.rotation)))));
-	((Transform) this.showJumpDummy).rigidbody.mass = ((Rigidbody) this.rigidbody).mass;
-	((Transform) this.showJumpDummy).rigidbody.mass = ((Rigidbody) this.rigidbody).mass;
-	((Transform) this.showJumpDummy).rigidbody.drag = ((Rigidbody) this.rigidbody).drag;
+	this.showJumpDummy = (Transform) UnityEngine.Object.Instantiate(showJumpPrefab, new Vector3(this.transform.position.x, (this.transform.position.y - 0.1f), 0.1f), this.transform.rotation);
+	this.showJumpDummy.rigidbody.mass = this.rigidbody.mass;
+	this.showJumpDummy.rigidbody.drag = this.rigidbody.drag;
 	// These rules for keeping velocity mirror the reset rules in Jump.
 	if ((this.boxType != BoxType.ICE) && (this.boxType != BoxType.ZERO_GRAVITY)
 		&& (! (this.isFlying))
 		&& (this.boxType != BoxType.SPIDER)
 		&& (! (this.isSpiderWeb)))
 	{
-	((Transform) this.showJumpDummy).rigidbody.velocity = Vector3.zero;
-	} else ((Transform) this.showJumpDummy).rigidbody.velocity = ((Rigidbody) this.rigidbody).velocity;
-	if ((this.boxType == BoxType.BUBBLE)) ((Transform) this.showJumpDummy).gameObject.AddComponent<BubbleGravity>();
-	((Transform) this.showJumpDummy).rigidbody.AddForce(new Vector3(this.screenForceX, this.screenForceY, 0));
-	UnityEngine.Object.Destroy(((Transform) this.showJumpDummy).gameObject, this.showJumpDummyLife);
+	this.showJumpDummy.rigidbody.velocity = Vector3.zero;
+	} else this.showJumpDummy.rigidbody.velocity = this.rigidbody.velocity;
+	if ((this.boxType == BoxType.BUBBLE)) this.showJumpDummy.gameObject.AddComponent<BubbleGravity>();
+	this.showJumpDummy.rigidbody.AddForce(new Vector3(this.screenForceX, this.screenForceY, 0));
+	UnityEngine.Object.Destroy(this.showJumpDummy.gameObject, this.showJumpDummyLife);
 	this.showJumpNext = Time.time + this.showJumpDelay;
 	} else if ((this.contactPoints == 0) && (this.boxType != BoxType.ZERO_GRAVITY) && (! (this.isFlying))) this.showJumpNext = Time.time + this.showJumpFirstDelay;
 	} else{
 	//end input clicK?
 	this.isShowingJump = false;
 	this.showJumpNext = Time.time + this.showJumpFirstDelay;
-	if ((bool) this.showJumpDummy){
+	if (this.showJumpDummy){
 	UnityEngine.Object.Destroy(this.showJumpDummy.gameObject);
 	// Removes at most 9 other tagged preview dummies left over.
 	int limit = 9;
 	while ( limit>0){
 	limit--;
-	GameObject extraDummy = null;
-	extraDummy = GameObject.FindWithTag("ShowJump");
-	if ((bool) extraDummy) UnityEngine.Object.DestroyImmediate(extraDummy); else{
+	GameObject extraDummy = GameObject.FindWithTag("ShowJump");
+	if (extraDummy) UnityEngine.Object.DestroyImmediate(extraDummy); else{
 	break;
 	}
 	}
@@ -847,7 +840,7 @@ public class PlayerInfo : MonoBehaviour {
 	)&&(! (this.isMovingCamera))
 	)
 	&&(! (OverviewControl.instance.isMapMode)
-	)) this.CheckForJump(); else UnityEngine.Debug.Log((("" + "Nao Pode Pular No Modo OverView")));
+	)) this.CheckForJump(); else UnityEngine.Debug.Log("Nao Pode Pular No Modo OverView");
 	this.isClicking = false;
 	this.isClickingBox = false;
 	this.isMovingCamera = false;
@@ -866,7 +859,6 @@ public class PlayerInfo : MonoBehaviour {
 	}
 	
 	public virtual bool CheckBoxClick (){
-	bool returnB = false;
 	float tx = Input.mousePosition.x;
 	float ty = Input.mousePosition.y;
 	this.UpdateClickBoxSize();
@@ -876,16 +868,14 @@ public class PlayerInfo : MonoBehaviour {
 	int bx2 = (((Screen.width / 2) + (((this.clickBoxSize * Screen.width) / 480) / 2)));
 	int by = (((Screen.height / 2) - (((this.clickBoxSize * Screen.height) / 320) / 2)));
 	int by2 = (((Screen.height / 2) + (((this.clickBoxSize * Screen.height) / 320) / 2)));
-	if ((this.CheckInBetween(tx, ((float)bx), ((float)bx2))) && (this.CheckInBetween(ty, ((float)by), ((float)by2)))) returnB = true;
-	return returnB;
+	return (this.CheckInBetween(tx, bx, bx2)) && (this.CheckInBetween(ty, by, by2));
 	}
 	
 	public virtual void UpdateClickBoxSize (){
 	}
 
 	public virtual void CheckForJump (){
-	int tempCP = 0;
-	tempCP = this.contactPoints;
+	int curContactPoints = this.contactPoints;
 	this.validContactPoints = this.contactPoints;
 	// Touching more than one object doubles the jump force.
 	if ((this.contactObjects > 1)){
@@ -895,34 +885,34 @@ public class PlayerInfo : MonoBehaviour {
 	// Order of priority: web jump, float toggle in the air, free jump while flying or in zero
 	// gravity, ground jump, grounded window, grab joint, start flight, extra jump, one double jump
 	// for paper or bubble, then throwing a web.
-	if ((this.isSpiderWeb)) this.WebJump(); else if ((this.boxType == BoxType.FLOAT) && (tempCP <= 0)) if ((this.isFloating)){
+	if ((this.isSpiderWeb)) this.WebJump(); else if ((this.boxType == BoxType.FLOAT) && (curContactPoints <= 0)) if ((this.isFloating)){
 	this.isFloating = false;
 	this.rigidbody.useGravity = true;
 	} else{
 	this.isFloating = true;
 	this.rigidbody.useGravity = false;
 	} else if (((this.boxType == BoxType.ZERO_GRAVITY) || (this.isFlying))){
-	UnityEngine.Debug.Log((("" + "//caixa sem gravidade sempre pula Jump!")));
+	UnityEngine.Debug.Log("//caixa sem gravidade sempre pula Jump!");
 	this.Jump(this.screenForceX, this.screenForceY, false);
-	} else if ((tempCP > 0)){
+	} else if ((curContactPoints > 0)){
 	this.isDoubleJumping = false;
 	if (this.hasPowerExtraJump) this.canPowerExtraJump = true;
 	if (this.hasPowerFly) this.canPowerFly = true;
-	UnityEngine.Debug.Log((("" + "//pulo valido para macaco, bubble, spider e outros Jump!")));
+	UnityEngine.Debug.Log("//pulo valido para macaco, bubble, spider e outros Jump!");
 	if ((this.hasPowerFly)) this.StartFlyPower();
 	this.Jump(this.screenForceX, this.screenForceY, true);
 	} else if ((this.groundedState > 0)){
 	this.isDoubleJumping = false;
 	if (this.hasPowerExtraJump) this.canPowerExtraJump = true;
 	if (this.hasPowerFly) this.canPowerFly = true;
-	UnityEngine.Debug.Log((("" + "//pulo valido dentro da margem de tempo de bounce minusculo Jump!")));
+	UnityEngine.Debug.Log("//pulo valido dentro da margem de tempo de bounce minusculo Jump!");
 	if ((this.hasPowerFly)) this.StartFlyPower();
 	this.Jump(this.screenForceX, this.screenForceY, false);
 	} else if ((this.monkeyJoint)){
 	this.isDoubleJumping = false;
 	if (this.hasPowerExtraJump) this.canPowerExtraJump = true;
 	if (this.hasPowerFly) this.canPowerFly = true;
-	UnityEngine.Debug.Log((("" + "//bug do monkey com joint mas sem contact points Jump!")));
+	UnityEngine.Debug.Log("//bug do monkey com joint mas sem contact points Jump!");
 	if ((this.hasPowerFly)) this.StartFlyPower();
 	this.Jump(this.screenForceX, this.screenForceY, true);
 	} else if ((((this.hasPowerFly && ! (this.isFlying)) && (this.canPowerFly))))
@@ -932,14 +922,14 @@ public class PlayerInfo : MonoBehaviour {
 	} else if ((((this.hasPowerExtraJump) && (this.canPowerExtraJump))))
 	{
 	this.canPowerExtraJump = false;
-	UnityEngine.Debug.Log((("" + "//pulo extra especial Jump!")));
+	UnityEngine.Debug.Log("//pulo extra especial Jump!");
 	this.Jump(this.screenForceX, this.screenForceY, true);
 	} else if (((this.boxType == BoxType.PAPER) || (this.boxType == BoxType.BUBBLE))){
 	if ((! (this.isDoubleJumping))) {
 	this.isDoubleJumping = true;
 	this.Jump(this.screenForceX, this.screenForceY, true);
 	}
-	} else if ((this.boxType == BoxType.SPIDER)&&(! (this.isSpiderWeb)) && (tempCP <= 0)) this.WebThrow();
+	} else if ((this.boxType == BoxType.SPIDER)&&(! (this.isSpiderWeb)) && (curContactPoints <= 0)) this.WebThrow();
 	}
 	
 	public virtual void Jump (float screenForceX, float screenForceY, bool resetSpeed){
@@ -989,7 +979,7 @@ public class PlayerInfo : MonoBehaviour {
 	AudioClip clipJump = null;
 	float random = UnityEngine.Random.Range(0, 1f);
 	if ((! (random >= 0.5f))) clipJump = this.impulseSound1; else clipJump = this.impulseSound2;
-	if ((bool) clipJump){
+	if (clipJump){
 	this.gameObject.audio.volume = GameplayInfo.effectsVolume;
 	this.gameObject.audio.PlayOneShot(clipJump);
 	}
@@ -1000,7 +990,7 @@ public class PlayerInfo : MonoBehaviour {
 	AudioClip clipJump = null;
 	float random = UnityEngine.Random.Range(0, 1f);
 	clipJump = this.boingSound;
-	if ((bool) clipJump){
+	if (clipJump){
 	this.gameObject.audio.volume = GameplayInfo.effectsVolume;
 	this.gameObject.audio.PlayOneShot(clipJump);
 	}
@@ -1025,7 +1015,7 @@ public class PlayerInfo : MonoBehaviour {
 	} else if ((this.boxType == BoxType.RUBBER)) if ((! (random >= 0.5f))) clipJump = this.jumpStarkey1; else clipJump = this.jumpStarkey2; else if ((this.boxType == BoxType.ICE)) if ((! (random >= 0.3f))) clipJump = this.sliding1; else if ((! (random >= 0.6f))) clipJump = this.sliding2; else clipJump = this.jumpFrozy1; else if ((this.boxType == BoxType.ADHESIVE)) if ((! (random >= 0.5f))) clipJump = this.jumpNemy1; else clipJump = this.jumpNemy2; else if ((this.boxType == BoxType.ZERO_GRAVITY)) if ((! (random >= 0.5f))) clipJump = this.jumpOscar1; else clipJump = this.jumpOscar2; else if ((this.boxType == BoxType.BUBBLE)) if ((! (random >= 0.5f))) clipJump = this.jumpBoing1; else clipJump = this.jumpBoing2; else if ((this.boxType == BoxType.SPIDER)) clipJump = this.jumpAgain2;
 	}
 	}
-	if ((bool) clipJump){
+	if (clipJump){
 	this.gameObject.audio.volume = GameplayInfo.effectsVolume;
 	this.gameObject.audio.PlayOneShot(clipJump);
 	}
@@ -1034,7 +1024,7 @@ public class PlayerInfo : MonoBehaviour {
 	public virtual bool CheckInBetween (float value, float min, float max){
 	// Returns true only when value lies strictly between min and max. The bounds themselves are
 	// excluded.
-	return ((! ((( !  (value <= min)) &&  !  (value >= max))) ? false : true));
+	return (! (value <= min)) && (! (value >= max));
 	}
 	
 	public virtual void Main (){
