@@ -4,18 +4,18 @@ using UnityEngine;
 [Serializable]
 public class AxisBoolean
 {
-	public bool x = default(bool);
-	public bool y = default(bool);
-	public bool z = default(bool);
+	public bool x;
+	public bool y;
+	public bool z;
 }
 
 [Serializable]
 public class AdjustPositionForDevice : MonoBehaviour
 {
 	public AxisBoolean adjustAxis;
-	public Vector3 ipadPos = default(Vector3);
-	public Vector3 iphone4Pos = default(Vector3);
-	public Vector3 iphone5Pos = default(Vector3);
+	public Vector3 ipadPos;
+	public Vector3 iphone4Pos;
+	public Vector3 iphone5Pos;
 
 	public virtual void Start()
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class AdjustSizeForDevice : MonoBehaviour
 {
-	private float targetScale = default(float);
+	private float targetScale;
 
 	public float scaleBig = 0.85f;
 

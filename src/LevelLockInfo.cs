@@ -6,7 +6,7 @@ public class LevelLockInfo
 	/// <summary>
 	/// Interpreted alongside unlockCount; both default to zero.
 	/// </summary>
-	public LockMode lockMode = default(LockMode);
+	public LockMode lockMode;
 
-	public int unlockCount = default(int);
+	public int unlockCount;
 }

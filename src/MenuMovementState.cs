@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class MenuMovementState
 {
-	public Transform axis = default(Transform);
+	public Transform axis;
 
 	/// <summary>
 	/// Both positions are local to nothing here; they default to the origin.

@@ -3,7 +3,7 @@ using System;
 [Serializable]
 public class PetLockInfo
 {
-	public DifficultyChoice difficultyChoice = default(DifficultyChoice);
+	public DifficultyChoice difficultyChoice;
 
 	/// <summary>
 	/// One lock rule per world, applied under difficultyChoice.

@@ -124,7 +124,7 @@ public class TransformationPetButton : MonoBehaviour
 	public void SwitchToRandom ()
 	{
 		float rand = Random.value;
-		BoxType newType = new BoxType ();
+		BoxType newType;
 		
 		if (!playerInfo)
 			playerInfo = GameObject.Find ("PlayerBox").GetComponent<PlayerInfo> ();
