@@ -35,7 +35,7 @@ public class OverviewControl : MonoBehaviour
 	public OverviewControl()
 	{
 		pauseGame = true;
-		dragSpeed = 0xA;
+		dragSpeed = 10;
 	}
 
 	public virtual void Awake()
@@ -62,37 +62,23 @@ public class OverviewControl : MonoBehaviour
 			Time.timeScale = 0;
 		}
 
-		Vector3 cameraPosition;
 		// Children are moved to about 25 local units in front so they stay just ahead of the
 		// pulled-back camera, with the trails slightly behind the object.
-		int cameraZ = -25;
-		cameraPosition = transform.position;
-		float newZ;
-		newZ = cameraZ;
-		cameraPosition.z = newZ;
+		Vector3 cameraPosition = transform.position;
+		cameraPosition.z = -25;
 		transform.position = cameraPosition;
-		Vector3 objectPosition;
-		float objectZ;
-		objectZ = 24.8f;
-		objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
-		objectPosition.z = objectZ;
+		Vector3 objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
+		objectPosition.z = 24.8f;
 		transform.Find("Childrens").transform.Find("GameObject").localPosition = objectPosition;
-		Vector3 trail1Position;
-		float trail1Z;
-		trail1Z = 25.1f;
-		trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
-		trail1Position.z = trail1Z;
+		Vector3 trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
+		trail1Position.z = 25.1f;
 		transform.Find("Childrens").transform.Find("Trail1").localPosition = trail1Position;
-		Vector3 trail2Position;
-		float trail2Z;
-		trail2Z = 25.1f;
-		trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
-		trail2Position.z = trail2Z;
+		Vector3 trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+		trail2Position.z = 25.1f;
 		transform.Find("Childrens").transform.Find("Trail2").localPosition = trail2Position;
-		Transform background;
 		// The scale is saved before shrinking so LeaveMapMode can restore it exactly; dividing by
 		// 1.1 twice without leaving would lose the original.
-		background = transform.Find("Background").Find("Background");
+		Transform background = transform.Find("Background").Find("Background");
 		recBgScale = background.localScale;
 		background.localScale /= 1.1f;
 	}
@@ -114,63 +100,36 @@ public class OverviewControl : MonoBehaviour
 		// the same 0.2 and -0.1 gaps relative to the camera distance.
 		if (GameplayInfo.appVariation == AppVariation.HD)
 		{
-			Vector3 cameraPosition;
-			int cameraZ = -11;
-			cameraPosition = transform.position;
-			float newZ;
-			newZ = cameraZ;
-			cameraPosition.z = newZ;
+			Vector3 cameraPosition = transform.position;
+			cameraPosition.z = -11;
 			transform.position = cameraPosition;
-			Vector3 objectPosition;
-			float objectZ;
-			objectZ = 10.8f;
-			objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
-			objectPosition.z = objectZ;
+			Vector3 objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
+			objectPosition.z = 10.8f;
 			transform.Find("Childrens").transform.Find("GameObject").localPosition = objectPosition;
-			Vector3 trail1Position;
-			float trail1Z;
-			trail1Z = 11.1f;
-			trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
-			trail1Position.z = trail1Z;
+			Vector3 trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
+			trail1Position.z = 11.1f;
 			transform.Find("Childrens").transform.Find("Trail1").localPosition = trail1Position;
-			Vector3 trail2Position;
-			float trail2Z;
-			trail2Z = 11.1f;
-			trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
-			trail2Position.z = trail2Z;
+			Vector3 trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+			trail2Position.z = 11.1f;
 			transform.Find("Childrens").transform.Find("Trail2").localPosition = trail2Position;
 		}
 		else
 		{
-			Vector3 cameraPosition;
-			int cameraZ = -8;
-			cameraPosition = transform.position;
-			float newZ;
-			newZ = cameraZ;
-			cameraPosition.z = newZ;
+			Vector3 cameraPosition = transform.position;
+			cameraPosition.z = -8;
 			transform.position = cameraPosition;
-			Vector3 objectPosition;
-			float objectZ;
-			objectZ = 7.8f;
-			objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
-			objectPosition.z = objectZ;
+			Vector3 objectPosition = transform.Find("Childrens").transform.Find("GameObject").localPosition;
+			objectPosition.z = 7.8f;
 			transform.Find("Childrens").transform.Find("GameObject").localPosition = objectPosition;
-			Vector3 trail1Position;
-			float trail1Z;
-			trail1Z = 8.1f;
-			trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
-			trail1Position.z = trail1Z;
+			Vector3 trail1Position = transform.Find("Childrens").transform.Find("Trail1").localPosition;
+			trail1Position.z = 8.1f;
 			transform.Find("Childrens").transform.Find("Trail1").localPosition = trail1Position;
-			Vector3 trail2Position;
-			float trail2Z;
-			trail2Z = 8.1f;
-			trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
-			trail2Position.z = trail2Z;
+			Vector3 trail2Position = transform.Find("Childrens").transform.Find("Trail2").localPosition;
+			trail2Position.z = 8.1f;
 			transform.Find("Childrens").transform.Find("Trail2").localPosition = trail2Position;
 		}
 
-		Transform background;
-		background = transform.Find("Background").Find("Background");
+		Transform background = transform.Find("Background").Find("Background");
 		background.localScale = recBgScale;
 	}
 

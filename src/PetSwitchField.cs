@@ -19,30 +19,28 @@ public class PetSwitchField : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-        UpdateCraze(other, boxType);
+        UpdateBoxType(other, boxType);
     }
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-        UpdateCraze(other, defaultBoxType);
+        UpdateBoxType(other, defaultBoxType);
     }
 
-	public virtual void UpdateCraze(Collider other, BoxType boxType)
+	public virtual void UpdateBoxType(Collider other, BoxType boxType)
 	{
         // Trigger colliders are skipped; only solid bodies change type.
         if (!other.collider.isTrigger)
         {
-            PlayerInfo pi;
-            pi = other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo;
-            if ((UnityEngine.Object)pi != (UnityEngine.Object)null)
+            PlayerInfo pi = other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo;
+            if (pi != null)
             {
                 pi.boxType = boxType;
             }
             else
             {
-                MimicInfo mi;
-                mi = other.gameObject.GetComponent(typeof(MimicInfo)) as MimicInfo;
-                if ((UnityEngine.Object)mi != (UnityEngine.Object)null)
+                MimicInfo mi = other.gameObject.GetComponent(typeof(MimicInfo)) as MimicInfo;
+                if (mi != null)
                 {
                     mi.boxType = boxType;
                     mi.UpdateBoxInfo();

@@ -7,20 +7,12 @@ using UnityEngine;
 [Serializable]
 public class PlayArea : MonoBehaviour
 {
-	public PlayArea()
-	{
-	}
-
 	public virtual void Start()
 	{
-		Vector3 scale;
+		Vector3 scale = transform.localScale;
 		// Depth is forced to 50 so the player can't leave through the front or back, only across x
 		// or y.
-		int depth = 50;
-		scale = transform.localScale;
-		float newZ;
-		newZ = depth;
-		scale.z = newZ;
+		scale.z = 50;
 		transform.localScale = scale;
 	}
 
@@ -28,10 +20,10 @@ public class PlayArea : MonoBehaviour
 	{
         if (other.gameObject.name == "PlayerBox")
         {
-            PlayerInfo gpi = (PlayerInfo)(other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo);
+            PlayerInfo playerInfo = other.gameObject.GetComponent(typeof(PlayerInfo)) as PlayerInfo;
             // The isDead check stops a second death coroutine from starting while the first is
             // still running.
-            if (!gpi.isDead) gpi.StartCoroutine(gpi.Death(this.transform.position, true, false, false, false, false));
+            if (!playerInfo.isDead) playerInfo.StartCoroutine(playerInfo.Death(this.transform.position, true, false, false, false, false));
         }
     }
 

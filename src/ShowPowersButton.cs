@@ -26,12 +26,9 @@ public class ShowPowersButton : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		float mirroredX;
+		Vector3 vect = transform.localPosition;
 		// Runs in LateUpdate so it uses the pause button position after this frame's movement.
-		mirroredX = -pauseButtonTransform.localPosition.x;
-		Vector3 vect;
-		vect = transform.localPosition;
-		vect.x = mirroredX;
+		vect.x = -pauseButtonTransform.localPosition.x;
 		transform.localPosition = vect;
 	}
 
@@ -52,24 +49,17 @@ public class ShowPowersButton : MonoBehaviour
 	public virtual void ShowButtons()
 	{
 		isShowingButtons = true;
-		Vector3 vect;
-		float shownY;
-		shownY = 1.7f;
-		vect = buttonBarTransform.localPosition;
-		vect.y = shownY;
+		Vector3 vect = buttonBarTransform.localPosition;
+		vect.y = 1.7f;
 		buttonBarTransform.localPosition = vect;
 	}
 
 	public virtual void HideButtons()
 	{
 		isShowingButtons = false;
-		Vector3 vect;
+		Vector3 vect = buttonBarTransform.localPosition;
 		// At y 8 the bar sits off screen; 1.7 is the shown position.
-		int hiddenY = 8;
-		vect = buttonBarTransform.localPosition;
-		float newY;
-		newY = hiddenY;
-		vect.y = newY;
+		vect.y = 8;
 		buttonBarTransform.localPosition = vect;
 	}
 }

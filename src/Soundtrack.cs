@@ -25,14 +25,11 @@ public class Soundtrack : MonoBehaviour
 	{
 		name = "TempSoundtrack";
 		gameplayInfo = GameplayInfo.GetInstance();
-		GameObject soundtrack;
-		soundtrack = GameObject.Find("Soundtrack");
+		GameObject soundtrack = GameObject.Find("Soundtrack");
 		if (soundtrack != null)
 		{
-			string platformSoundtrackName;
-			platformSoundtrackName = ((UnityEngine.Object)((AudioSource)soundtrack.GetComponent(typeof(AudioSource))).clip).name;
-			string thisSoundtrackName;
-			thisSoundtrackName = ((UnityEngine.Object)audio.clip).name;
+			string platformSoundtrackName = ((AudioSource)soundtrack.GetComponent(typeof(AudioSource))).clip.name;
+			string thisSoundtrackName = audio.clip.name;
 			// The same track is already playing from an earlier scene, so this copy removes itself
 			// to avoid restarting it.
 			if (platformSoundtrackName == thisSoundtrackName)
@@ -59,10 +56,10 @@ public class Soundtrack : MonoBehaviour
 		if (!(MediaPlayerBinding.isPlaying()) && !(MediaPlayerBinding.isiPodMusicPlaying()))
 		{
 			audio.Play();
-			if (((bool)gameplayInfo))
+			if (gameplayInfo)
 				gameplayInfo.isPlayingIPodMusic = false;
 		}
-		else if (((bool)gameplayInfo))
+		else if (gameplayInfo)
 			gameplayInfo.isPlayingIPodMusic = true;
 	}
 
@@ -78,14 +75,14 @@ public class Soundtrack : MonoBehaviour
 				audio.Stop();
 				MediaPlayerBinding.play();
 				MediaPlayerBinding.setRepeatAndShuffle(MusicRepeatMode.All, MusicShuffleMode.Off);
-				if (((bool)gameplayInfo))
+				if (gameplayInfo)
 					gameplayInfo.isPlayingIPodMusic = true;
 			}
 			else if (!audio.isPlaying && !MediaPlayerBinding.isPlaying() && !MediaPlayerBinding.isiPodMusicPlaying())
 			{
 				audio.Play();
 				MediaPlayerBinding.pause();
-				if (((bool)gameplayInfo))
+				if (gameplayInfo)
 					gameplayInfo.isPlayingIPodMusic = false;
 			}
 

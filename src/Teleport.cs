@@ -14,7 +14,7 @@ public class Teleport : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((UnityEngine.Object)other.gameObject).name == "PlayerBox")
+		if (other.gameObject.name == "PlayerBox")
 		{
 			// The offset is measured before any move, so the player keeps the same distance from
 			// the target that it had past this edge.
@@ -24,17 +24,11 @@ public class Teleport : MonoBehaviour
 			{
 				if (!(other.transform.position.x <= transform.position.x))
 				{
-					Vector3 positionX;
-					float newX;
-					newX = targetTransform.transform.position.x + offsetX;
-					positionX = other.transform.position;
-					positionX.x = newX;
+					Vector3 positionX = other.transform.position;
+					positionX.x = targetTransform.transform.position.x + offsetX;
 					other.transform.position = positionX;
-					Vector3 positionY;
-					float newY;
-					newY = targetTransform.transform.position.y + offsetY;
-					positionY = other.transform.position;
-					positionY.y = newY;
+					Vector3 positionY = other.transform.position;
+					positionY.y = targetTransform.transform.position.y + offsetY;
 					other.transform.position = positionY;
 					other.gameObject.SendMessage("WebCut");
 				}
@@ -45,19 +39,13 @@ public class Teleport : MonoBehaviour
 				{
 					if (!(other.transform.position.x >= transform.position.x))
 					{
-						Vector3 positionX;
-						float newX;
+						Vector3 positionX = other.transform.position;
 						// For LEFT the x offset is negative, so subtracting it places the player
 						// to the right of the target; DOWN mirrors y the same way.
-						newX = targetTransform.transform.position.x - offsetX;
-						positionX = other.transform.position;
-						positionX.x = newX;
+						positionX.x = targetTransform.transform.position.x - offsetX;
 						other.transform.position = positionX;
-						Vector3 positionY;
-						float newY;
-						newY = targetTransform.transform.position.y + offsetY;
-						positionY = other.transform.position;
-						positionY.y = newY;
+						Vector3 positionY = other.transform.position;
+						positionY.y = targetTransform.transform.position.y + offsetY;
 						other.transform.position = positionY;
 						other.gameObject.SendMessage("WebCut");
 					}
@@ -70,17 +58,11 @@ public class Teleport : MonoBehaviour
 			{
 				if (!(other.transform.position.y <= transform.position.y))
 				{
-					Vector3 positionX;
-					float newX;
-					newX = targetTransform.transform.position.x + offsetX;
-					positionX = other.transform.position;
-					positionX.x = newX;
+					Vector3 positionX = other.transform.position;
+					positionX.x = targetTransform.transform.position.x + offsetX;
 					other.transform.position = positionX;
-					Vector3 positionY;
-					float newY;
-					newY = targetTransform.transform.position.y + offsetY;
-					positionY = other.transform.position;
-					positionY.y = newY;
+					Vector3 positionY = other.transform.position;
+					positionY.y = targetTransform.transform.position.y + offsetY;
 					other.transform.position = positionY;
 					other.gameObject.SendMessage("WebCut");
 				}
@@ -90,17 +72,11 @@ public class Teleport : MonoBehaviour
 				if (teleportSide == TeleportSide.DOWN)
 					if (!(other.transform.position.y >= transform.position.y))
 					{
-						Vector3 positionX;
-						float newX;
-						newX = targetTransform.transform.position.x + offsetX;
-						positionX = other.transform.position;
-						positionX.x = newX;
+						Vector3 positionX = other.transform.position;
+						positionX.x = targetTransform.transform.position.x + offsetX;
 						other.transform.position = positionX;
-						Vector3 positionY;
-						float newY;
-						newY = targetTransform.transform.position.y - offsetY;
-						positionY = other.transform.position;
-						positionY.y = newY;
+						Vector3 positionY = other.transform.position;
+						positionY.y = targetTransform.transform.position.y - offsetY;
 						other.transform.position = positionY;
 						other.gameObject.SendMessage("WebCut");
 					}
@@ -113,7 +89,7 @@ public class Teleport : MonoBehaviour
 		Gizmos.color = Color.green;
 		// This colour is always overwritten below, where the line colour depends on which side the
 		// target lies.
-		if ((UnityEngine.Object)GameObject.Find("PlayerBox").GetComponent<PlayerInfo>().lastCheckpoint == (UnityEngine.Object)this.transform)
+		if (GameObject.Find("PlayerBox").GetComponent<PlayerInfo>().lastCheckpoint == this.transform)
 			Gizmos.color = Color.cyan;
 		if (!(this.targetTransform.transform.position.x <= transform.position.x))
 			Gizmos.color = Color.green;

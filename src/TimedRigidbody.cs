@@ -33,7 +33,7 @@ public class TimedRigidbody : MonoBehaviour
 
 	public virtual void OnCollisionStay(Collision collision)
 	{
-		if (!shot && ((UnityEngine.Object)collision.transform).name == "PlayerBox")
+		if (!shot && collision.transform.name == "PlayerBox")
 		{
 			if (isTouching)
 			{
@@ -55,7 +55,7 @@ public class TimedRigidbody : MonoBehaviour
 
 	public virtual void OnCollisionExit(Collision collision)
 	{
-		if (!shot && ((UnityEngine.Object)collision.transform).name == "PlayerBox")
+		if (!shot && collision.transform.name == "PlayerBox")
 		{
 			isTouching = false;
 		}

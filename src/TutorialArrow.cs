@@ -14,7 +14,7 @@ public class TutorialArrow : MonoBehaviour
     public virtual void Start()
     {
         // Replaces any inspector value; the parent must hold a TutorialScreens.
-        tutorial = (TutorialScreens)((Component)((Component)this).transform.parent).gameObject.GetComponent(typeof(TutorialScreens));
+        tutorial = (TutorialScreens)transform.parent.gameObject.GetComponent(typeof(TutorialScreens));
     }
     public virtual void Update()
     {

@@ -54,12 +54,9 @@ public class TwitterButton :  MonoBehaviour
 	
 	public void CheckTwitter ()
 	{
-		bool loggedIn = new bool ();
-		loggedIn = false;
-
 		TwitterAndroid.init("YOUR_CONSUMER_KEY", "YOUR_CONSUMER_SECRET");
 		
-		loggedIn = TwitterAndroid.isLoggedIn();
+		bool loggedIn = TwitterAndroid.isLoggedIn();
 		if (loggedIn)
 		{
 			levelCompletion.twitterPostText = "Teste Twittado!";
