@@ -38,8 +38,7 @@ public class AppStoreButton : MonoBehaviour {
 		mode = AppStoreMode.REMOVEADS;
 		
 		var sprite = gameObject.GetComponent(typeof(Sprite)) as Sprite;
-		var multiplier = 1;
-		if(GameplayInfo.appVariation == AppVariation.HD) multiplier = 2;
+		int multiplier = GameplayInfo.GetSpriteMultiplier();
 		
 		sprite.lowerLeftPixel = new Vector2(775 * multiplier, 745 * multiplier);
 		sprite.Init();

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -45,7 +43,7 @@ public virtual void Update()
 
 public virtual void OnClicked()
 {
-	Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Clicado! TransformInto", targetBoxType), "NemyPowerPack"), inAppName));
+	Debug.Log("Clicado! TransformInto" + targetBoxType + "NemyPowerPack" + inAppName);
 	if (ButtonFeedback.latentAction)
 	{
 		return;
@@ -72,16 +70,16 @@ public virtual void OnClicked()
 
 public virtual void DoGoToBuy()
 {
-	Debug.Log(RuntimeServices.op_Addition("DoGoToBuy: PetItOut.TransformInto", targetBoxType));
-	AppStoreControl.GetInstance().StartPurchaseProccess(RuntimeServices.op_Addition("NemyPowerPack", inAppName), 1);
+	Debug.Log("DoGoToBuy: PetItOut.TransformInto" + targetBoxType);
+	AppStoreControl.GetInstance().StartPurchaseProccess("NemyPowerPack" + inAppName, 1);
 }
 
 public virtual void UpdateChargeNumbers()
 {
 	// Charges are stored per box type under "TransformInto" plus the type; missing keys read as
 	// zero.
-	chargesLeft = PlayerPrefs.GetInt(RuntimeServices.op_Addition("TransformInto", targetBoxType), 0);
-	Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Charges Left: ", "TransformInto"), targetBoxType), " = "), chargesLeft));
+	chargesLeft = PlayerPrefs.GetInt("TransformInto" + targetBoxType, 0);
+	Debug.Log("Charges Left: TransformInto" + targetBoxType + " = " + chargesLeft);
 	// The counter is capped at 99 for display only; chargesLeft keeps the real count.
 	if (chargesLeft > 99)
 	{

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -30,7 +28,7 @@ public virtual void SetValue(float value)
 
 public virtual void SetValueScroll(float value, float scrollTime)
 {
-	Debug.Log(RuntimeServices.op_Addition("SPREAD SCROLL: Value = ", value));
+	Debug.Log("SPREAD SCROLL: Value = " + value);
 	for (int index = digits.Length - 1; index >= 0; index--)
 	{
 		Digit digit = digits[index].GetComponent<Digit>();

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 /// <summary>
@@ -85,7 +83,7 @@ public virtual void SessionOpenedEvent()
 
 public virtual void LoginFailedEvent(string msg)
 {
-	Debug.Log(RuntimeServices.op_Addition("Facebook -> Login Failed: ", msg));
+	Debug.Log("Facebook -> Login Failed: " + msg);
 }
 
 }
