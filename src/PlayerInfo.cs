@@ -1026,7 +1026,4 @@ public class PlayerInfo : MonoBehaviour {
 	// excluded.
 	return (! (value <= min)) && (! (value >= max));
 	}
-	
-	public virtual void Main (){
-	}
 }

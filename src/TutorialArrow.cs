@@ -58,7 +58,4 @@ public class TutorialArrow : MonoBehaviour
             lastTouch = Time.realtimeSinceStartup;
         }
     }
-    public virtual void Main()
-    {
-    }
 }
